@@ -1,0 +1,61 @@
+using UnityEngine;
+using TMPro;
+using I2.Loc;
+/// <summary>
+/// Static helpers that look up scene objects by name or tag on every call; each scene using them
+/// must contain those objects or the lookups return null and throw.
+/// </summary>
+public static class GuiaController
+{
+
+    public static void ShowGuide(string hint)
+    {
+        var t = GameObject.Find("Personaje").gameObject.GetComponent<Transform>();
+        // Moves the character into view at y = 80; CloseGuide hides it by moving it to y = 2500
+        // rather than disabling it.
+        t.localPosition = new Vector3(0, 80, -4);
+        TextMeshPro a = GameObject.Find("pista").GetComponent<TextMeshPro>();
+        a.text = hint;
+
+
+
+
+    }
+
+    public static void CloseGuide()
+    {
+        var t = GameObject.Find("Personaje").gameObject.GetComponent<Transform>();
+        t.localPosition = new Vector3(0, 2500, -4);
+    }
+
+    public static void ShowRamonHint()
+    {
+        // Clears the inventory selection highlight before showing one of three localized fallback
+        // lines picked at random.
+        TextController taptext = GameObject.FindGameObjectWithTag("Pergamino").GetComponent<TextController>();
+        InventoryController a = GameObject.Find("InventarioMaster").GetComponent<InventoryController>();
+        a.activateHighLight = false;
+        a.Resplandor.enabled =false;
+        // Integer Random.Range excludes the upper bound, so d is 0, 1 or 2 and exactly one branch
+        // runs.
+        int d = Random.Range(0, 3);
+        if (d == 0)
+        {
+            taptext.ShowHints(LocalizationManager.GetTermTranslation("rnd1",true,0,true,false,null,null));
+
+        }
+        else if (d == 1)
+        {
+            taptext.ShowHints(LocalizationManager.GetTermTranslation("rn2", true, 0, true, false, null, null));
+
+        }
+        else if (d == 2)
+        {
+            taptext.ShowHints(LocalizationManager.GetTermTranslation("rnd3", true, 0, true, false, null, null));
+
+
+        }
+    }
+
+
+}
