@@ -231,6 +231,7 @@ public class GameController : MonoBehaviour
 
 
         ES2.Save(_historia, "historia");
+        ES2.Save(_pistareciente, "pistareciente");
         ES2.Save(nombrePistas, "nombrePistas");
         ES2.Save(Guide1, "guide1");
         ES2.Save(Guide2, "guide2");
@@ -350,6 +351,11 @@ public class GameController : MonoBehaviour
             historia = ES2.Load<bool>("historia");
         }
 
+
+        if (ES2.Exists("pistareciente"))
+        {
+            PistaReciente = ES2.Load<bool>("pistareciente");
+        }
 
         if (ES2.Exists("controlScenes"))
         {

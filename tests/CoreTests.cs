@@ -1,0 +1,157 @@
+using System.Linq;
+using System.Reflection;
+using TMPro;
+using UnityEngine;
+using Xunit;
+
+public class CoreTests : Play
+{
+    static void Menu() => Room("Menu", () =>
+    {
+        var menu = World.Script<ControlMenu>("ControlMenu");
+        menu.textBotonStart = new GameObject("TextoStart").AddComponent<TextMeshPro>();
+        menu.panelOptions = new GameObject("PanelOpciones");
+        menu.panelOptions.transform.position = new Vector3(0, 1920, 0);
+        World.Button("Start", menu.gameObject, "ButtonStart");
+    });
+
+    static void SubEntrada() => Room("SubEntrada", () =>
+    {
+        var coger = World.Script<CogerLlave>("CogerLlave");
+        coger.llave = World.Sprite("Llave", coger.gameObject, "CogerLlaveBuzon");
+        var lupa = World.Script<PushItemController>("Lupa");
+        lupa.gameObject.AddComponent<SpriteRenderer>();
+        lupa.UnitySprite = true;
+        lupa.textToShow = "lupa";
+        World.Button(lupa.gameObject, lupa.gameObject, "PushItem");
+        World.Script<ChangeScenes>("IrEntrada").scene = "EntradaCasa";
+        World.Button(GameObject.Find("IrEntrada"), GameObject.Find("IrEntrada"), "ChangeScene");
+    });
+
+    [Fact]
+    public void GameControllerKeepsEveryFlagAcrossRuns()
+    {
+        Room("Recibidor", () => { });
+        Enter("Recibidor");
+        var flags = typeof(GameController).GetFields(BindingFlags.Public | BindingFlags.Instance)
+            .Where(f => f.FieldType == typeof(bool) && f.Name != "resetFromFinal").ToList();
+        var gc = Gc;
+        foreach (var f in flags) f.SetValue(gc, true);
+        gc.historia = true;
+        gc.PistaReciente = true;
+        gc.pistasEncontradas = 2;
+        gc.nombrePistas.AddRange(new[] { "Pista_foto_vater", "Pista-arqueros" });
+        gc.SaveGameStatus();
+
+        Restart();
+        Enter("Recibidor");
+        gc = Gc;
+        foreach (var f in flags) Assert.True((bool)f.GetValue(gc), f.Name);
+        Assert.True(gc.historia && gc.PistaReciente);
+        Assert.Equal(2, gc.pistasEncontradas);
+        Assert.Equal(new[] { "Pista_foto_vater", "Pista-arqueros" }, gc.nombrePistas);
+        Assert.Equal(10, gc.controlScenes);
+    }
+
+    [Fact]
+    public void OnLevelWasLoadedRecordsTheResumeSceneButForMenusAndEndings()
+    {
+        foreach (var scene in Host.BuildList) Room(scene, () => { });
+        int expected = 0;
+        for (int i = 0; i < Host.BuildList.Length; i++)
+        {
+            Host.LoadScene(Host.BuildList[i]);
+            Host.Frame();
+            if (!new[] { 0, 7, 8, 54, 55 }.Contains(i)) expected = i;
+            Assert.Equal(expected, Gc.controlScenes);
+        }
+        Restart();
+        Host.LoadScene("Menu");
+        Assert.Equal(expected, Gc.controlScenes);
+    }
+
+    [Fact]
+    public void InventoryAddsCyclesCaptionsAndReloadsItems()
+    {
+        SubEntrada();
+        Enter("SubEntrada");
+        Click("Llave");
+        Click("Lupa");
+        Assert.Equal(new[] { "Llave_entrada_mansion_inventario", "Lupa_inventario" }, Items);
+        Assert.Equal(2, Iv.CurrentSelected);
+        Assert.False(GameObject.Find("Lupa").GetComponent<SpriteRenderer>().enabled);
+        Assert.Equal("lupa", Hint);
+
+        Click("Siguiente");
+        Assert.Equal(1, Iv.CurrentSelected);
+        Click("Siguiente");
+        Assert.Equal(2, Iv.CurrentSelected);
+        Assert.Equal("Lupa_inventario", Iv.CurrentItem.sprite.name);
+        Click("Resplandor");
+        Assert.Equal("Magnifying glass", Text("TextosiTem"));
+        Assert.True(GameObject.FindGameObjectWithTag("fondo").GetComponent<SpriteRenderer>().enabled);
+        Click("Resplandor");
+        Assert.Equal("", Text("TextosiTem"));
+
+        Restart();
+        Enter("SubEntrada");
+        Assert.Equal(new[] { "Llave_entrada_mansion_inventario", "Lupa_inventario" }, Items);
+        Assert.Equal(2, Iv.itemsEncontrados);
+        Assert.Equal(2, Iv.CurrentSelected);
+    }
+
+    [Fact]
+    public void MenuStartsANewGameOrResumesTheSavedScene()
+    {
+        Menu();
+        Enter("Menu");
+        Assert.Equal("Start", Text("TextoStart"));
+        Click("Start");
+        Assert.Equal("Intro1", Scene);
+
+        Gc.historia = true;
+        Gc.SaveGameStatus();
+        ES2.Save(22, "controlScenes");
+        Restart();
+        Enter("Menu");
+        Assert.Equal("Continue", Text("TextoStart"));
+        Click("Start");
+        Assert.Equal("PasilloDerecha", Scene);
+    }
+
+    [Fact]
+    public void TransitionFadesToBlackThenLoadsItsTarget()
+    {
+        SubEntrada();
+        Enter("SubEntrada");
+        var fader = GameObject.Find("Fader").GetComponent<SpriteRenderer>();
+        Assert.False(fader.enabled);
+        Assert.Equal(Color.clear, fader.color);
+
+        Click("IrEntrada");
+        float alpha = 0;
+        while (Scene == "SubEntrada")
+        {
+            Assert.True(fader.enabled && fader.color.a > alpha);
+            alpha = fader.color.a;
+            Host.Frame();
+        }
+        Assert.True(alpha > 0.98f);
+        Assert.Equal("EntradaCasa", Scene);
+    }
+
+    [Fact]
+    public void BackButtonIsHiddenOnTopScenesAndLeadsToTheParent()
+    {
+        SubEntrada();
+        Room("EntradaCasa", () => { });
+        Enter("EntradaCasa");
+        Assert.False(GameObject.Find("BotonAtras").GetComponent<SpriteRenderer>().enabled);
+        Click("BotonAtras");
+        Assert.Equal("EntradaCasa", Scene);
+
+        Enter("SubEntrada");
+        Assert.True(GameObject.Find("BotonAtras").GetComponent<tk2dUIItem>().enabled);
+        Assert.Equal("EntradaCasa", ClickThrough("BotonAtras"));
+    }
+}
