@@ -9,7 +9,7 @@ using UnityEngine;
 /// </summary>
 public static class World
 {
-    /// <summary>GameController, InventarioMaster, MainCamera, Fader, Pergamino, the guide, the back button and the inventory caption.</summary>
+    /// <summary>GameController, InventarioMaster, MainCamera, Fader, Pergamino, the guide, the back button, the clue book button and notice, and the inventory caption.</summary>
     public static void Shared()
     {
         new GameObject("GameController").AddComponent<GameController>();
@@ -32,6 +32,8 @@ public static class World
         Child(personaje, "pista").AddComponent<TextMeshPro>();
 
         new GameObject("TextosiTem").AddComponent<TextMeshPro>();
+        Button("BotonLibro", null, "VerPistas").AddComponent<BotonLibro>();
+        new GameObject("TextPista").AddComponent<TextMeshPro>();
         new GameObject("fondotexto") { tag = "fondo" }.AddComponent<SpriteRenderer>().enabled = false;
 
         var back = new GameObject("BotonAtras");
@@ -66,24 +68,25 @@ public static class World
         return child;
     }
 
-    /// <summary>A tk2d button on the object: its collider and the item that sends method to target on a click.</summary>
+    /// <summary>A tk2d button on the object: its collider and the item that sends method to target (or itself) on a click.</summary>
     public static GameObject Button(GameObject go, GameObject target, string method)
     {
         go.AddComponent<BoxCollider2D>();
         var item = go.AddComponent<tk2dUIItem>();
-        item.sendMessageTarget = target;
+        item.sendMessageTarget = target ?? go;
         item.SendMessageOnClickMethodName = method;
         return go;
     }
 
     public static GameObject Button(string name, GameObject target, string method) => Button(new GameObject(name), target, method);
 
-    /// <summary>A tk2d sprite with its audio source, clickable when a target is given.</summary>
+    /// <summary>A tk2d sprite with its audio source and collider, clickable when a target is given.</summary>
     public static tk2dSprite Sprite(string name, GameObject target = null, string method = null)
     {
         var go = new GameObject(name);
         go.AddComponent<AudioSource>();
         if (target != null) Button(go, target, method);
+        else go.AddComponent<BoxCollider2D>();
         return go.AddComponent<tk2dSprite>();
     }
 

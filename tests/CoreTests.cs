@@ -31,7 +31,6 @@ public class CoreTests : Play
     [Fact]
     public void GameControllerKeepsEveryFlagAcrossRuns()
     {
-        Room("Recibidor", () => { });
         Enter("Recibidor");
         var flags = typeof(GameController).GetFields(BindingFlags.Public | BindingFlags.Instance)
             .Where(f => f.FieldType == typeof(bool) && f.Name != "resetFromFinal").ToList();
@@ -56,7 +55,6 @@ public class CoreTests : Play
     [Fact]
     public void OnLevelWasLoadedRecordsTheResumeSceneButForMenusAndEndings()
     {
-        foreach (var scene in Host.BuildList) Room(scene, () => { });
         int expected = 0;
         for (int i = 0; i < Host.BuildList.Length; i++)
         {
@@ -144,7 +142,6 @@ public class CoreTests : Play
     public void BackButtonIsHiddenOnTopScenesAndLeadsToTheParent()
     {
         SubEntrada();
-        Room("EntradaCasa", () => { });
         Enter("EntradaCasa");
         Assert.False(GameObject.Find("BotonAtras").GetComponent<SpriteRenderer>().enabled);
         Click("BotonAtras");

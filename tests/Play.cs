@@ -16,7 +16,12 @@ public abstract class Play : IDisposable
 {
     readonly string data = Path.Combine(Path.GetTempPath(), "escape-tests", Guid.NewGuid().ToString("N"));
 
-    protected Play() => Host.Reset(data);
+    /// <summary>Every scene of the build list holds at least the shared objects; a test registers its rooms over them.</summary>
+    protected Play()
+    {
+        Host.Reset(data);
+        foreach (var scene in Host.BuildList) Room(scene, () => { });
+    }
 
     public void Dispose()
     {
@@ -35,6 +40,37 @@ public abstract class Play : IDisposable
     /// <summary>Registers a scene that holds the shared objects and the room's own.</summary>
     protected static void Room(string name, Action build) => Host.RegisterScene(name, () => { World.Shared(); build(); });
 
+    /// <summary>
+    /// Registers a room whose script T sits on its own object. Each spec "field:Object:Method" makes
+    /// a tk2d sprite named Object (the field's name when left out) for the script's field, clicked
+    /// into Method when one is given; an empty field makes a button only. The audios get six clips.
+    /// </summary>
+    protected static void Room<T>(string scene, string sprites, Action<T> more = null) where T : MonoBehaviour => Room(scene, () =>
+    {
+        var script = World.Script<T>(typeof(T).Name);
+        foreach (var p in sprites.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(s => s.Split(':')))
+        {
+            var sprite = World.Sprite(p.Length > 1 && p[1] != "" ? p[1] : p[0], p.Length > 2 ? script.gameObject : null, p.Length > 2 ? p[2] : null);
+            if (p[0] != "") typeof(T).GetField(p[0]).SetValue(script, sprite);
+        }
+        typeof(T).GetField("audios")?.SetValue(script, World.Clips("a0", "a1", "a2", "a3", "a4", "a5"));
+        more?.Invoke(script);
+    });
+
+    /// <summary>The clue pickups a room hands its clues to, with a notice that fades out by a rising curve.</summary>
+    protected static PistaEncontrada Clue()
+    {
+        var pista = World.Script<PistaEncontrada>("Pistas");
+        pista.acAlpha = new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 1));
+        return pista;
+    }
+
+    protected static Color Tint(string sprite) => GameObject.Find(sprite).GetComponent<tk2dSprite>().color;
+    protected static bool Shown(string sprite) => Tint(sprite) == Color.white;
+    protected static bool ColliderOn(string name) => GameObject.Find(name).GetComponent<Collider2D>().enabled;
+    protected static string Played(string name) => GameObject.Find(name).GetComponent<AudioSource>().lastPlayed?.name;
+    protected static string Term(string term) => I2.Loc.LocalizationManager.GetTermTranslation(term);
+
     /// <summary>Loads the scene and runs frames until the Fader has faded in.</summary>
     protected static void Enter(string scene)
     {
@@ -44,7 +80,9 @@ public abstract class Play : IDisposable
 
     protected static void FadeIn()
     {
-        var fader = GameObject.FindGameObjectWithTag("Fader").GetComponent<Transition>();
+        var fader = GameObject.FindGameObjectWithTag("Fader")?.GetComponent<Transition>();
+        for (int i = 0; fader == null && i < 1; i++) Host.Frame();
+        if (fader == null) return;
         for (int i = 0; i < 500 && (i == 0 || fader.sceneStarting); i++) Host.Frame();
     }
 
@@ -57,6 +95,14 @@ public abstract class Play : IDisposable
         Assert.True(item != null, name + " is not in the scene");
         item.GetComponent<tk2dUIItem>().SimulateClick();
         Host.Frame();
+    }
+
+    /// <summary>The hint a click shows, with the hint box cleared first.</summary>
+    protected static string HintOf(string name)
+    {
+        GameObject.Find("hint").GetComponent<TextMeshPro>().text = "";
+        Click(name);
+        return Hint;
     }
 
     /// <summary>Clicks, then runs the fade out until the next scene has loaded and faded in.</summary>
@@ -89,11 +135,22 @@ public abstract class Play : IDisposable
         if (!Iv.activateHighLight) Click("Resplandor");
     }
 
+    /// <summary>The highlighted item was spent: gone from the inventory, the selection on the last item, both saved.</summary>
+    protected static void AssertConsumed(string sprite, int left)
+    {
+        Assert.DoesNotContain(sprite, Items);
+        Assert.Equal(left, Iv.itemsEncontrados);
+        Assert.Equal(left, Iv.CurrentSelected);
+        Assert.False(Iv.activateHighLight || Iv.Resplandor.enabled);
+        Assert.Equal(left, ES2.Load<int>("current"));
+        Assert.DoesNotContain(sprite, ES2.LoadList<Sprite>("inventario").Select(s => s.name));
+    }
+
     protected static string[] Items => Iv.items.Skip(1).Select(s => s.name).ToArray();
 
     protected static void AssertWrongItem()
     {
-        Assert.Contains(Hint, new[] { "rnd1", "rn2", "rnd3" }.Select(t => I2.Loc.LocalizationManager.GetTermTranslation(t)));
+        Assert.Contains(Hint, new[] { "rnd1", "rn2", "rnd3" }.Select(Term));
         Assert.False(Iv.activateHighLight);
         Assert.False(Iv.Resplandor.enabled);
     }
