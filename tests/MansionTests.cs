@@ -174,4 +174,166 @@ public class MansionTests : Play
         Assert.Equal(new[] { "woods_inventory", "martillo_inventario" }, Items);
         Assert.True(ES2.Load<bool>("martillo") && ES2.Load<bool>("puertanevera"));
     }
+
+    [Fact]
+    public void LibraryShowsItsFlagsAndLeadsByThem()
+    {
+        Room<ControlBiblioteca>("Biblioteca", "puertaPintura:PuertaPintura:AbrirPintura puertaDespacho:PuertaDespacho:AbrirDespacho " +
+            "mverde mrojo lupamesa mazul mamarillo compuerta :Panel:IrPuzlePanel");
+        Enter("Biblioteca");
+        var sprites = new[] { "mverde", "mrojo", "mazul", "mamarillo", "lupamesa", "compuerta", "PuertaPintura", "PuertaDespacho" };
+        Assert.DoesNotContain(sprites, Shown);
+        Click("PuertaPintura");
+        Click("PuertaDespacho");
+        Assert.Equal("Biblioteca", Scene);
+        Assert.Equal("Subnumerobiblio", ClickThrough("Panel"));
+
+        Gc.medallonVerdeUsado = Gc.medallonrojousado = Gc.medallonazulusado = Gc.medallonamarillousado = true;
+        Gc.lupausada = Gc.puzlebibliopesa = Gc.puertaPintura = true;
+        Gc.SaveGameStatus();
+        Enter("Biblioteca");
+        Assert.All(sprites.Take(7), s => Assert.True(Shown(s), s));
+        Assert.Equal("SubCirculo", ClickThrough("Panel"));
+        Enter("Biblioteca");
+        Assert.Equal("Pintura", ClickThrough("PuertaPintura"));
+
+        Gc.puertaDespacho = true;
+        Gc.SaveGameStatus();
+        Enter("Biblioteca");
+        Click("Panel");
+        Host.RunSeconds(1);
+        Assert.Equal("Biblioteca", Scene);
+        Assert.Equal("Despacho", ClickThrough("PuertaDespacho"));
+    }
+
+    [Fact]
+    public void MagnifierRevealsTheBedroomTwoClue()
+    {
+        Room<ControlLupa>("SubLupa", "backgroundLupa::UsarLupa", c => c.pista = Clue());
+        Enter("SubLupa");
+        Assert.Equal(Term("lupatexto"), HintOf("backgroundLupa"));
+        Give("Lupa");
+        Highlight("Lupa_inventario");
+        Click("backgroundLupa");
+        AssertConsumed("Lupa_inventario", 0);
+        Assert.True(Shown("backgroundLupa") && Gc.pista5 && ES2.Load<bool>("lupausada"));
+        Assert.Equal(new[] { "Pista_puzle_dormitorio_2" }, Gc.nombrePistas);
+    }
+
+    [Fact]
+    public void EachMedallionFitsOnlyItsSocketAndTheFourthOpensThePainting()
+    {
+        Room<ControlMedallones>("SubMedallones", "medallonverde:Verde:MedallonVerde medallonrojo:Rojo:MedallonRojo " +
+            "medallonazul:Azul:MedallonAzul medallonamarillo:Amarillo:MedallonAmarillo", c => c.pista = Clue());
+        Enter("SubMedallones");
+        Assert.Equal(Term("medallon"), HintOf("Rojo"));
+        Give("Woods", "medallon", "medallonverde", "medallonazul", "medallonamarillo");
+        var sockets = new[] { ("Rojo", "Medallion_rojo_inventario"), ("Verde", "Medallon_verde_inventario"),
+            ("Azul", "Medallon_azul_inventario"), ("Amarillo", "Medallon_amarillo_inventario") };
+        for (int i = 0; i < 4; i++)
+        {
+            var (socket, medallion) = sockets[i];
+            Highlight(i < 3 ? sockets[i + 1].Item2 : "woods_inventory");
+            Click(socket);
+            AssertWrongItem();
+            Assert.False(Gc.puertaPintura);
+            Highlight(medallion);
+            Click(socket);
+            AssertConsumed(medallion, 4 - i);
+            Assert.True(Shown(socket));
+        }
+        Assert.True(Gc.pista7 && ES2.Load<bool>("puertaPintura"));
+        Assert.Equal(Term("heoidoalgo"), Hint);
+    }
+
+    [Fact]
+    public void PaintingHidesItsDrawerUntilThePortraitsAreInOrder()
+    {
+        Room<ControlPintura>("Pintura", "alicates:alicates:CogerAlicates pesa:pesa:CogerPesa cajon puzle:Puzle:IrAPuzle");
+        Enter("Pintura");
+        Click("alicates");
+        Click("pesa");
+        Assert.Empty(Items);
+        Assert.DoesNotContain(new[] { "alicates", "pesa", "cajon" }, Shown);
+        Assert.Equal("Retratos desordenados", GameObject.Find("Puzle").GetComponent<tk2dSprite>().CurrentSprite.name);
+        Assert.Equal("SubCronologico", ClickThrough("Puzle"));
+
+        Gc.puzleCronologico = true;
+        Gc.SaveGameStatus();
+        Enter("Pintura");
+        Assert.All(new[] { "alicates", "pesa", "cajon" }, s => Assert.True(Shown(s)));
+        foreach (var item in new[] { "alicates", "pesa", "alicates", "pesa", "Puzle" }) Click(item);
+        Assert.Equal(new[] { "Alicates_inventario", "Pesa_inventario" }, Items);
+        Assert.Equal("Pintura", Scene);
+        Assert.False(Shown("alicates") || Shown("pesa"));
+    }
+
+    [Fact]
+    public void StudyArmchairTakesTheKnifeThenGivesTheThirdPiece()
+    {
+        Room<ControlDespacho>("Despacho", "descocido carta1 carta2 carta3 sincarta :Sillon:UsarNavaja");
+        Enter("Despacho");
+        Assert.Equal(Term("Guide4"), Text("pista"));
+        Assert.Equal(Term("silloncosido"), HintOf("Sillon"));
+        Give("Woods", "navaja");
+        Highlight("woods_inventory");
+        Click("Sillon");
+        AssertWrongItem();
+        Highlight("Navaja_inventario");
+        Click("Sillon");
+        AssertConsumed("Navaja_inventario", 1);
+        Assert.True(Shown("descocido"));
+        Click("Sillon");
+        Click("Sillon");
+        Assert.Equal(new[] { "woods_inventory", "trozo_carta_3_inventario" }, Items);
+        Assert.True(Shown("sincarta") && !Shown("descocido"));
+
+        Gc.Guide4 = Gc.papel1Usado = Gc.papel2Usado = Gc.papel3Usado = true;
+        Gc.SaveGameStatus();
+        Enter("Despacho");
+        Assert.Equal(Term("Guide3"), Text("pista"));
+        Assert.True(Shown("carta1") && Shown("carta2") && Shown("carta3"));
+    }
+
+    static void Carta() => Room<ControlCarta>("Subcarta", "carta1:Carta1:UsarCarta1 carta2:Carta2:UsarCarta2 carta3:Carta3:UsarCarta3", c =>
+    {
+        c.idiomas = new GameObject("Idiomas");
+        c.idiomas.SetActive(false);
+        c.boton = World.Button("Leer", c.gameObject, "AbrirCarta");
+        c.text = World.Child(c.boton, "TextoLeer").AddComponent<TextMeshPro>();
+        c.boton.SetActive(false);
+    });
+
+    [Fact]
+    public void LetterTakesItsPiecesThenReadsOutsideEnglish()
+    {
+        Carta();
+        Enter("Subcarta");
+        Assert.Equal(Term("unmural"), HintOf("Carta3"));
+        Give("Papel", "papel2", "descocido");
+        Highlight("trozo_carta_2_inventario");
+        Click("Carta1");
+        AssertWrongItem();
+        Highlight("trozo_carta_1_inventario");
+        Click("Carta3");
+        Highlight("trozo_carta_2_inventario");
+        Click("Carta2");
+        Assert.True(Shown("Carta1") && Shown("Carta2") && !Shown("Carta3"));
+        Highlight("trozo_carta_3_inventario");
+        Click("Carta3");
+        AssertConsumed("trozo_carta_3_inventario", 0);
+        Assert.Null(GameObject.Find("Leer"));
+
+        I2.Loc.LocalizationManager.CurrentLanguage = "Spanish";
+        Enter("Subcarta");
+        Click("Leer");
+        Assert.NotNull(GameObject.Find("Idiomas"));
+        Assert.Equal(Term("Atras"), Text("TextoLeer"));
+        Click("Leer");
+        Assert.Null(GameObject.Find("Idiomas"));
+        Assert.Equal(Term("leer"), Text("TextoLeer"));
+        I2.Loc.LocalizationManager.CurrentLanguage = "English";
+        Click("Leer");
+        Assert.Null(GameObject.Find("Idiomas"));
+    }
 }
