@@ -110,6 +110,13 @@ public abstract class Play : IDisposable
     {
         string from = Scene;
         Click(name);
+        return Arrive(from);
+    }
+
+    /// <summary>Runs frames until the scene has changed from the given one, then until it has faded in.</summary>
+    protected static string Arrive(string from = null)
+    {
+        from ??= Scene;
         for (int i = 0; i < 500 && Scene == from; i++) Host.Frame();
         FadeIn();
         return Scene;
