@@ -90,13 +90,13 @@ namespace DG.Tweening
     public static class ShortcutExtensions
     {
         public static Tweener DOMove(this Transform t, Vector3 endValue, float duration, bool snapping = false) =>
-            DOTween.To(t, duration, () => { var from = t.position; return p => t.position = Vector3.LerpUnclamped(from, endValue, p); });
+            DOTween.To(t, duration, () => { var from = t.position; return p => t.position = p >= 1f ? endValue : Vector3.LerpUnclamped(from, endValue, p); });
 
         public static Tweener DOMoveX(this Transform t, float endValue, float duration, bool snapping = false) =>
-            DOTween.To(t, duration, () => { var from = t.position.x; return p => { var v = t.position; v.x = from + (endValue - from) * p; t.position = v; }; });
+            DOTween.To(t, duration, () => { var from = t.position.x; return p => { var v = t.position; v.x = p >= 1f ? endValue : from + (endValue - from) * p; t.position = v; }; });
 
         public static Tweener DOMoveY(this Transform t, float endValue, float duration, bool snapping = false) =>
-            DOTween.To(t, duration, () => { var from = t.position.y; return p => { var v = t.position; v.y = from + (endValue - from) * p; t.position = v; }; });
+            DOTween.To(t, duration, () => { var from = t.position.y; return p => { var v = t.position; v.y = p >= 1f ? endValue : from + (endValue - from) * p; t.position = v; }; });
 
         /// <summary>Turns by the shortest way to the given angles, as RotateMode.Fast does.</summary>
         public static Tweener DORotate(this Transform t, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast) =>
