@@ -113,9 +113,9 @@ public class PuzzleTests : Play
         Assert.Equal("Buhardilla", Arrive());
     }
 
-    static GameObject Piece<T>(MonoBehaviour puzzle, string name, float x, float y, string tag = null) where T : MonoBehaviour
+    static GameObject Piece<T>(MonoBehaviour puzzle, string name, float x, float y, string tag = null, string method = "ControlPuzle") where T : MonoBehaviour
     {
-        var go = World.Sprite(name, puzzle.gameObject, "ControlPuzle").gameObject;
+        var go = World.Sprite(name, puzzle.gameObject, method).gameObject;
         go.transform.position = new Vector3(x, y, 0);
         if (tag != null) go.tag = tag;
         go.AddComponent<T>();
@@ -320,5 +320,111 @@ public class PuzzleTests : Play
         Host.RunSeconds(1.1f);
         Assert.True(Gc.puzleCronologico && ES2.Load<bool>("puzlecronologico"));
         Assert.Equal("Pintura", Arrive());
+    }
+
+    static Vector3 Around(float radius, int step) =>
+        new Vector3(radius * System.MathF.Cos(-step * System.MathF.PI / 4), radius * System.MathF.Sin(-step * System.MathF.PI / 4), 0);
+
+    [Fact]
+    public void TurntableTokensNeedPlacingThenMoveUntilEachPictureIsInItsSlot()
+    {
+        var pictures = new[] { "ficha arbol", "ficha sol", "ficha sapo", "ficha insecto", "ficha reloj", "ficha triciclo", "ficha antifaz", "ficha pajaro" };
+        var start = new[] { 2, 0, 1, 3, 4, 5, 6, 7 };
+        Room<PonerPiezaPuzle>("Subpuertadorm1", "fichas:Fichas:PonerFichas", c =>
+        {
+            c.rotator = new GameObject("rotator").transform;
+            for (int k = 0; k < 8; k++)
+            {
+                var token = Piece<Fichasdata>(c, "ficha" + k, 0, 0, "monedas");
+                token.transform.position = Around(200, k);
+                token.GetComponent<Fichasdata>().mypos = k;
+                token.AddComponent<FixRotation>();
+                token.GetComponent<tk2dSprite>().SetSprite(pictures[start[k]]);
+                var path = new GameObject("p" + k).AddComponent<DG.Tweening.DOTweenPath>();
+                path.transform.position = Around(200, k);
+                path.wps = new System.Collections.Generic.List<Vector3> { Around(200, k), Around(300, k + 1), Around(200, k + 2) };
+                path.duration = 0.5f;
+                path.onComplete.AddListener(c.CompletePath);
+            }
+        });
+        string At(int slot) => GameObject.Find("ficha" + slot).GetComponent<tk2dSprite>().CurrentSprite.name;
+        Enter("Subpuertadorm1");
+        Assert.Equal(Term("puzleinc"), HintOf("ficha0"));
+        Assert.Equal(Color.clear, Tint("Fichas"));
+        Give("fichas");
+        Highlight("fichas_inventario");
+        Click("Fichas");
+        AssertConsumed("fichas_inventario", 0);
+        Assert.True(Shown("Fichas") && ES2.Load<bool>("fichasusadas"));
+
+        for (int move = 0; move < 3; move++)
+        {
+            Click("ficha4");
+            Host.RunSeconds(0.6f);
+            Assert.False(Gc.puertaDormitorio1);
+        }
+        Click("ficha5");
+        Host.RunSeconds(0.6f);
+        Assert.Equal(new[] { pictures[6], pictures[7], pictures[5] }, new[] { 5, 6, 7 }.Select(At));
+        Assert.True(Vector3.Distance(Around(200, 7), GameObject.Find("ficha7").transform.position) < 0.5f);
+        Assert.True(Vector3.Distance(Around(200, 5), GameObject.Find("ficha5").transform.position) < 0.5f);
+        for (int move = 0; move < 2; move++)
+        {
+            Click("ficha5");
+            Host.RunSeconds(0.6f);
+        }
+        Click("ficha0");
+        Host.RunSeconds(0.6f);
+        Assert.Equal(pictures, Enumerable.Range(0, 8).Select(At));
+        Assert.True(ES2.Load<bool>("puertaDormitorio1"));
+        Assert.Equal("PasilloIzquierda", Arrive());
+    }
+
+    [Fact]
+    public void DragonPiecesTurnWithThePlateAndSolveWhenEachLiesInItsSlot()
+    {
+        var target = new[] { 10, 7, 12, 3, 14, 11, 6, 1, 8, 13, 0, 5, 2, 9, 4, 15 };
+        Room<ControlDragon>("SubCirculo", ":Izquierda:ControlLeft :Derecha:ControlRight", c =>
+        {
+            c.rotator = new GameObject("rotator").transform;
+            c.startPos = Enumerable.Range(0, 16).Select(i => new Vector3(1000 + i * 100, -800, 0)).ToArray();
+            c.finalPos = Enumerable.Range(0, 16).Select(i => Around(i < 8 ? 300 : 150, i % 8)).ToArray();
+            for (int i = 0; i < 16; i++)
+            {
+                var slot = new GameObject("r" + i).AddComponent<CircleCollider2D>();
+                slot.transform.position = c.finalPos[i];
+                slot.radius = 30;
+                slot.isTrigger = true;
+                int ring = target[i] / 8 * 8, from = ring + (target[i] + 7) % 8;
+                var piece = Piece<DragonPiezas>(c, i.ToString(), c.startPos[from].x, c.startPos[from].y, "pieces", "ControlRotator");
+                piece.GetComponent<DragonPiezas>().mypos = from;
+            }
+        });
+        Enter("SubCirculo");
+        Click("8");
+        Host.RunSeconds(0.4f);
+        Assert.True(GameObject.Find("8").GetComponent<DragonPiezas>().colocada);
+        Click("8");
+        Host.RunSeconds(0.4f);
+        Assert.Equal(new Vector3(2500, -800, 0), At("8"));
+        for (int i = 0; i < 16; i++)
+        {
+            Click(i.ToString());
+            Host.RunSeconds(0.4f);
+        }
+        Assert.Equal(15, GameObject.Find("8").GetComponent<DragonPiezas>().mypos);
+        Click("Derecha");
+        Host.RunSeconds(0.6f);
+        Assert.Equal(14, GameObject.Find("8").GetComponent<DragonPiezas>().mypos);
+        Assert.Equal(45, GameObject.Find("rotator").transform.eulerAngles.z, 2);
+        Assert.Null(GameObject.Find("8").transform.parent);
+        Click("Izquierda");
+        Host.RunSeconds(0.6f);
+        Assert.False(Gc.puertaDespacho);
+        Click("Izquierda");
+        Host.RunSeconds(0.6f);
+        Assert.True(ES2.Load<bool>("puertaDespacho"));
+        Assert.Equal(8, GameObject.Find("8").GetComponent<DragonPiezas>().mypos);
+        Assert.Equal("Biblioteca", Arrive());
     }
 }
