@@ -26,12 +26,18 @@ public class PistasController : MonoBehaviour {
     {
         if (pistasAbiertas)
         {
+            // pistas counts from 1, so the clue's name sits one place earlier in nombrePistas.
+            if (pistas > 0)
+            {
+                textos.text = I2.Loc.LocalizationManager.GetTermTranslation(gc.nombrePistas[pistas - 1]);
+            }
         }
     }
 
     void QuePistaMostrar()
     {
-        
+        // The newest clue found is the one shown.
+        pistas = gc.pistasEncontradas;
     }
 
     /// <summary>

@@ -6,15 +6,6 @@ using Xunit;
 
 public class CoreTests : Play
 {
-    static void Menu() => Room("Menu", () =>
-    {
-        var menu = World.Script<ControlMenu>("ControlMenu");
-        menu.textBotonStart = new GameObject("TextoStart").AddComponent<TextMeshPro>();
-        menu.panelOptions = new GameObject("PanelOpciones");
-        menu.panelOptions.transform.position = new Vector3(0, 1920, 0);
-        World.Button("Start", menu.gameObject, "ButtonStart");
-    });
-
     static void SubEntrada() => Room("SubEntrada", () =>
     {
         var coger = World.Script<CogerLlave>("CogerLlave");
@@ -101,7 +92,7 @@ public class CoreTests : Play
     [Fact]
     public void MenuStartsANewGameOrResumesTheSavedScene()
     {
-        Menu();
+        MenuScene();
         Enter("Menu");
         Assert.Equal("Start", Text("TextoStart"));
         Click("Start");

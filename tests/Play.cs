@@ -57,6 +57,22 @@ public abstract class Play : IDisposable
         more?.Invoke(script);
     });
 
+    /// <summary>The menu with its buttons, and the options panel with its language, reset and contact buttons.</summary>
+    protected static void MenuScene() => Room("Menu", () =>
+    {
+        var menu = World.Script<ControlMenu>("ControlMenu");
+        menu.textBotonStart = new GameObject("TextoStart").AddComponent<TextMeshPro>();
+        menu.panelOptions = new GameObject("PanelOpciones");
+        menu.panelOptions.transform.position = new Vector3(0, 1920, 0);
+        World.Button("Start", menu.gameObject, "ButtonStart");
+        foreach (var b in new[] { "Options", "CerrarOpciones", "OtherGames", "Facebook", "Twitter" }) World.Button(b, menu.gameObject, b);
+        var opciones = World.Script<Opciones>("Opciones");
+        opciones.resetText = new GameObject("TextoReset").AddComponent<TextMeshPro>();
+        opciones.luzRoja = World.Sprite("LuzRoja");
+        opciones.cm = menu;
+        foreach (var b in new[] { "Spain", "England", "Alemania", "Italia", "Francia", "ResetGame", "Contacto" }) World.Button(b, opciones.gameObject, b);
+    });
+
     /// <summary>The clue pickups a room hands its clues to, with a notice that fades out by a rising curve.</summary>
     protected static PistaEncontrada Clue()
     {
