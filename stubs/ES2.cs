@@ -2,26 +2,21 @@
 // (es2.json), read back by a later run. Bools, ints, lists of strings and lists of sprites, a
 // sprite kept by its name. Not Easy Save's code.
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.Json;
 using UnityEngine;
 
 public static class ES2
 {
-    static Dictionary<string, JsonElement> values;
-    static string Path_ => Path.Combine(Application.persistentDataPath, "es2.json");
+    static readonly SaveFile<JsonElement> file = new SaveFile<JsonElement>("es2.json");
+    static Dictionary<string, JsonElement> Values => file.Values;
 
-    static Dictionary<string, JsonElement> Values => values ??= File.Exists(Path_)
-        ? JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(Path_))
-        : new Dictionary<string, JsonElement>();
-
-    internal static void Forget() => values = null;
+    internal static void Forget() => file.Forget();
 
     static void Put(string key, object value)
     {
         Values[key] = JsonSerializer.SerializeToElement(value);
-        File.WriteAllText(Path_, JsonSerializer.Serialize(Values));
+        file.Write();
     }
 
     public static void Save(bool value, string key) => Put(key, value);

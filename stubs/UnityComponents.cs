@@ -151,20 +151,31 @@ namespace UnityEngine
 
     public static class PlayerPrefs
     {
-        static Dictionary<string, int> values;
-        static string File_ => Path.Combine(Host.DataPath, "playerprefs.json");
+        static readonly SaveFile<int> file = new SaveFile<int>("playerprefs.json");
 
-        static Dictionary<string, int> Values => values ??= File.Exists(File_)
-            ? JsonSerializer.Deserialize<Dictionary<string, int>>(File.ReadAllText(File_))
-            : new Dictionary<string, int>();
+        internal static void Forget() => file.Forget();
+        public static bool HasKey(string key) => file.Values.ContainsKey(key);
+        public static int GetInt(string key) => file.Values.TryGetValue(key, out var v) ? v : 0;
+        public static void SetInt(string key, int value) { file.Values[key] = value; file.Write(); }
+        public static void DeleteKey(string key) { file.Values.Remove(key); file.Write(); }
+    }
 
-        internal static void Forget() => values = null;
-        static void Write() => File.WriteAllText(File_, JsonSerializer.Serialize(Values));
+    /// <summary>Values under keys, read from a JSON file in persistentDataPath on first use and written back whole.</summary>
+    internal class SaveFile<T>
+    {
+        readonly string name;
+        Dictionary<string, T> values;
 
-        public static bool HasKey(string key) => Values.ContainsKey(key);
-        public static int GetInt(string key) => Values.TryGetValue(key, out var v) ? v : 0;
-        public static void SetInt(string key, int value) { Values[key] = value; Write(); }
-        public static void DeleteKey(string key) { Values.Remove(key); Write(); }
+        public SaveFile(string name) { this.name = name; }
+
+        string FilePath => Path.Combine(Host.DataPath, name);
+
+        public Dictionary<string, T> Values => values ??= File.Exists(FilePath)
+            ? JsonSerializer.Deserialize<Dictionary<string, T>>(File.ReadAllText(FilePath))
+            : new Dictionary<string, T>();
+
+        public void Forget() => values = null;
+        public void Write() => File.WriteAllText(FilePath, JsonSerializer.Serialize(Values));
     }
 
     public class WWW

@@ -58,12 +58,6 @@ public class InterfaceTests : Play
         Assert.Equal(Term("resetcomplete"), Text("TextoReset"));
     }
 
-    static void Save(System.Action<GameController> set)
-    {
-        set(Gc);
-        Gc.SaveGameStatus();
-    }
-
     [Fact]
     public void MenuPanelSlidesAndLinksOpenTheirAddresses()
     {

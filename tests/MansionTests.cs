@@ -63,12 +63,7 @@ public class MansionTests : Play
         Assert.Equal(Term("cerradaconllave"), HintOf("Puerta"));
         Assert.Equal("cerrada", Played("Puerta"));
         Give("Woods", "Llave");
-        Highlight("woods_inventory");
-        Click("Puerta");
-        AssertWrongItem();
-        Highlight("Llave_entrada_mansion_inventario");
-        Click("Puerta");
-        AssertConsumed("Llave_entrada_mansion_inventario", 1);
+        WrongThenRight("Puerta", "woods_inventory", "Llave_entrada_mansion_inventario", 1);
         Assert.True(Shown("Puerta"));
         Assert.Equal("abrir", Played("Puerta"));
         Assert.Equal("SubEntrada", Scene);
@@ -276,12 +271,7 @@ public class MansionTests : Play
         Assert.Equal(Term("Guide4"), Text("pista"));
         Assert.Equal(Term("silloncosido"), HintOf("Sillon"));
         Give("Woods", "navaja");
-        Highlight("woods_inventory");
-        Click("Sillon");
-        AssertWrongItem();
-        Highlight("Navaja_inventario");
-        Click("Sillon");
-        AssertConsumed("Navaja_inventario", 1);
+        WrongThenRight("Sillon", "woods_inventory", "Navaja_inventario", 1);
         Assert.True(Shown("descocido"));
         Click("Sillon");
         Click("Sillon");

@@ -4,12 +4,6 @@ using Xunit;
 
 public class OutbuildingTests : Play
 {
-    static void Save(System.Action<GameController> set)
-    {
-        set(Gc);
-        Gc.SaveGameStatus();
-    }
-
     [Fact]
     public void ShedEntranceGivesTheLeverAndTakesTheShears()
     {
@@ -41,12 +35,7 @@ public class OutbuildingTests : Play
         Assert.Equal(Term("muyalto"), HintOf("Respiradero"));
         Assert.False(ColliderOn("medallon") || Shown("peso"));
         Give("Woods", "pata");
-        Highlight("Pata_cabra_inventario");
-        Click("Estufa");
-        AssertWrongItem();
-        Highlight("woods_inventory");
-        Click("Estufa");
-        AssertConsumed("woods_inventory", 1);
+        WrongThenRight("Estufa", "Pata_cabra_inventario", "woods_inventory", 1);
         Assert.True(Shown("Estufa"));
         Assert.Equal(Term("necesitopata"), HintOf("Respiradero"));
         Highlight("Pata_cabra_inventario");
@@ -68,12 +57,7 @@ public class OutbuildingTests : Play
         Enter("SubBalanza");
         Assert.Equal(Term("necesitapesa"), HintOf("Balanza"));
         Give("Woods", "pesa");
-        Highlight("woods_inventory");
-        Click("Balanza");
-        AssertWrongItem();
-        Highlight("Pesa_inventario");
-        Click("Balanza");
-        AssertConsumed("Pesa_inventario", 1);
+        WrongThenRight("Balanza", "woods_inventory", "Pesa_inventario", 1);
         Assert.True(Shown("pesa") && Gc.pesausada);
         Host.RunSeconds(1);
         Assert.False(Gc.pista8);
@@ -137,12 +121,7 @@ public class OutbuildingTests : Play
         Enter("AseoExclavos");
         Assert.Equal(Term("faltamanivela"), HintOf("Cajon"));
         Give("Woods", "manivela");
-        Highlight("woods_inventory");
-        Click("Cajon");
-        AssertWrongItem();
-        Highlight("manivela_aseo_esclavos_inventario");
-        Click("Cajon");
-        AssertConsumed("manivela_aseo_esclavos_inventario", 1);
+        WrongThenRight("Cajon", "woods_inventory", "manivela_aseo_esclavos_inventario", 1);
         Assert.True(Shown("Cajon") && Shown("llavecocina"));
         Click("Cajon");
         Click("Cajon");
@@ -191,12 +170,7 @@ public class OutbuildingTests : Play
         Assert.Equal("candado cerrado", GameObject.Find("Candado").GetComponent<tk2dSprite>().CurrentSprite.name);
         Assert.Equal(Term("cajaherramientascerrada"), HintOf("Candado"));
         Give("Woods", "llaveherramientas");
-        Highlight("woods_inventory");
-        Click("Candado");
-        AssertWrongItem();
-        Highlight("llave_caja_herramientas_inventario");
-        Click("Candado");
-        AssertConsumed("llave_caja_herramientas_inventario", 1);
+        WrongThenRight("Candado", "woods_inventory", "llave_caja_herramientas_inventario", 1);
         Assert.Equal("candado abierto", GameObject.Find("Candado").GetComponent<tk2dSprite>().CurrentSprite.name);
         Assert.True(Shown("puerta") && Shown("navaja"));
         Click("Candado");

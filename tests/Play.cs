@@ -169,6 +169,24 @@ public abstract class Play : IDisposable
         Assert.DoesNotContain(sprite, ES2.LoadList<Sprite>("inventario").Select(s => s.name));
     }
 
+    /// <summary>Tries another item on the target, then the right one, which is consumed.</summary>
+    protected static void WrongThenRight(string target, string wrong, string right, int left)
+    {
+        Highlight(wrong);
+        Click(target);
+        AssertWrongItem();
+        Highlight(right);
+        Click(target);
+        AssertConsumed(right, left);
+    }
+
+    /// <summary>Sets flags and saves them, as a play that got that far would have.</summary>
+    protected static void Save(Action<GameController> set)
+    {
+        set(Gc);
+        Gc.SaveGameStatus();
+    }
+
     protected static string[] Items => Iv.items.Skip(1).Select(s => s.name).ToArray();
 
     protected static void AssertWrongItem()

@@ -4,12 +4,6 @@ using Xunit;
 
 public class PuzzleTests : Play
 {
-    static void Save(System.Action<GameController> set)
-    {
-        set(Gc);
-        Gc.SaveGameStatus();
-    }
-
     static string Sprite(string name) => GameObject.Find(name).GetComponent<tk2dSprite>().CurrentSprite.name;
 
     static void Keys<T>(T script, string method, int count) where T : MonoBehaviour

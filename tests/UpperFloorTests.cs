@@ -3,12 +3,6 @@ using Xunit;
 
 public class UpperFloorTests : Play
 {
-    static void Save(System.Action<GameController> set)
-    {
-        set(Gc);
-        Gc.SaveGameStatus();
-    }
-
     [Fact]
     public void RightCorridorOpensBedroomTwoAndTakesThePianoKeyForBedroomThree()
     {
@@ -17,12 +11,7 @@ public class UpperFloorTests : Play
         Assert.Equal(Term("cerradaconllave"), HintOf("Dorm3"));
         Assert.Equal("a1", Played("ControlPasilloDerecha"));
         Give("Woods", "llavepiano");
-        Highlight("woods_inventory");
-        Click("Dorm3");
-        AssertWrongItem();
-        Highlight("Llave_piano_inventario");
-        Click("Dorm3");
-        AssertConsumed("Llave_piano_inventario", 1);
+        WrongThenRight("Dorm3", "woods_inventory", "Llave_piano_inventario", 1);
         Assert.True(Shown("Dorm3") && Scene == "PasilloDerecha");
         Click("Dorm2");
         Assert.True(Shown("Dorm2") && ES2.Load<bool>("puertaDormitorio2") && Scene == "PasilloDerecha");
@@ -77,12 +66,7 @@ public class UpperFloorTests : Play
         Click("Llavedorm1");
         Assert.Equal(Term("martillo"), HintOf("Enlucido"));
         Give("Woods", "Martillo");
-        Highlight("woods_inventory");
-        Click("Enlucido");
-        AssertWrongItem();
-        Highlight("martillo_inventario");
-        Click("Enlucido");
-        AssertConsumed("martillo_inventario", 1);
+        WrongThenRight("Enlucido", "woods_inventory", "martillo_inventario", 1);
         Assert.True(Shown("escombro") && Shown("medallonverde") && !ColliderOn("Enlucido"));
         Click("medallonverde");
         Click("medallonverde");
