@@ -10,9 +10,7 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
-    public enum Ease { Unset, Linear, InBounce, OutBounce, OutQuad }
-
-    public enum RotateMode { Fast }
+    public enum Ease { Linear, InBounce, OutBounce, OutQuad }
 
     public class Tween
     {
@@ -98,8 +96,8 @@ namespace DG.Tweening
         public static Tweener DOMoveY(this Transform t, float endValue, float duration, bool snapping = false) =>
             DOTween.To(t, duration, () => { var from = t.position.y; return p => { var v = t.position; v.y = p >= 1f ? endValue : from + (endValue - from) * p; t.position = v; }; });
 
-        /// <summary>Turns by the shortest way to the given angles, as RotateMode.Fast does.</summary>
-        public static Tweener DORotate(this Transform t, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast) =>
+        /// <summary>Turns by the shortest way to the given angles.</summary>
+        public static Tweener DORotate(this Transform t, Vector3 endValue, float duration) =>
             DOTween.To(t, duration, () =>
             {
                 var from = t.eulerAngles;
@@ -107,7 +105,7 @@ namespace DG.Tweening
                 return p => t.eulerAngles = from + delta * p;
             });
 
-        public static Tweener DOLocalRotate(this Transform t, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast) =>
+        public static Tweener DOLocalRotate(this Transform t, Vector3 endValue, float duration) =>
             DOTween.To(t, duration, () =>
             {
                 var from = t.localEulerAngles;

@@ -30,9 +30,8 @@ namespace UnityEngine
         public static readonly List<Exception> Errors = new List<Exception>();
         /// <summary>Every Debug.Log line and opened address, in order.</summary>
         public static readonly List<string> Logged = new List<string>();
-        public static bool Echo;
         public static string LastOpenedUrl;
-        public static int FrameCount;
+        internal static int FrameCount;
         public static string DataPath = Path.Combine(Path.GetTempPath(), "unity-standin-data");
 
         /// <summary>The build list, ProjectSettings/BuildScenes.txt beside the game: one scene a line, index from 0.</summary>
@@ -75,7 +74,6 @@ namespace UnityEngine
         internal static void Log(string line)
         {
             Logged.Add(line);
-            if (Echo) Console.WriteLine(line);
         }
 
         internal static void Register(GameObject go)
