@@ -254,7 +254,7 @@ public class ControlMenu : MonoBehaviour {
             if (gc.controlScenes == 45)
             {
 
-                Application.LoadLevel("Dormitorio3");
+                Application.LoadLevel("SubPuzleArmario");
             }
             if (gc.controlScenes == 46)
             {

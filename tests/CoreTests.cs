@@ -106,6 +106,15 @@ public class CoreTests : Play
         Assert.Equal("Continue", Text("TextoStart"));
         Click("Start");
         Assert.Equal("PasilloDerecha", Scene);
+
+        foreach (int code in new[] { 1 }.Concat(Enumerable.Range(9, 45)).Concat(new[] { 56, 57, 58 }))
+        {
+            ES2.Save(code, "controlScenes");
+            Host.LoadScene("Menu");
+            Host.Frame();
+            Click("Start");
+            Assert.Equal(Host.BuildList[code], Scene);
+        }
     }
 
     [Fact]
