@@ -46,7 +46,6 @@ namespace UnityEngine
         {
             foreach (var g in Hierarchy(go))
             {
-                g.isPrefab = true;
                 objects.Remove(g);
                 made?.Remove(g);
             }
@@ -71,10 +70,7 @@ namespace UnityEngine
             PlayerPrefs.Forget();
         }
 
-        internal static void Log(string line)
-        {
-            Logged.Add(line);
-        }
+        internal static void Log(string line) => Logged.Add(line);
 
         internal static void Register(GameObject go)
         {

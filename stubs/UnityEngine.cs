@@ -64,21 +64,19 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool keep, isPrefab;
+        internal bool keep;
         bool _activeSelf = true;
 
         public string tag = "Untagged";
         public Transform transform { get; }
         public GameObject gameObject => this;
 
-        public GameObject(string name) : this(name, true) { }
-
-        internal GameObject(string name, bool register)
+        public GameObject(string name)
         {
             this.name = name;
             transform = new Transform { gameObject = this };
             components.Add(transform);
-            if (register) Host.Register(this);
+            Host.Register(this);
         }
 
         public bool activeSelf => _activeSelf;
@@ -106,7 +104,7 @@ namespace UnityEngine
             var c = (Component)Activator.CreateInstance(type);
             c.gameObject = this;
             components.Add(c);
-            if (!Host.building && !isPrefab && Host.Live().Contains(this) && activeInHierarchy) Host.Wake(c);
+            if (!Host.building && Host.Live().Contains(this) && activeInHierarchy) Host.Wake(c);
             return c;
         }
 
