@@ -94,7 +94,7 @@ public class MansionTests : Play
         Assert.True(Gc.palancaUsada && ES2.Load<bool>("palancaUsada"));
         Assert.Equal(Term("Guide1"), Text("pista"));
         Assert.Equal(80, GameObject.Find("Personaje").transform.localPosition.y);
-        Assert.Equal("Cuadro-electrico-encendido", GameObject.Find("Tapa").GetComponent<tk2dSprite>().CurrentSprite.name);
+        Assert.Equal("Cuadro-electrico-encendido", Sprite("Tapa"));
         Assert.True(Shown("pantallaLuz"));
 
         Assert.Equal(Term("cerradapanel"), HintOf("PuertaBiblioteca"));
@@ -250,7 +250,7 @@ public class MansionTests : Play
         Click("pesa");
         Assert.Empty(Items);
         Assert.DoesNotContain(new[] { "alicates", "pesa", "cajon" }, Shown);
-        Assert.Equal("Retratos desordenados", GameObject.Find("Puzle").GetComponent<tk2dSprite>().CurrentSprite.name);
+        Assert.Equal("Retratos desordenados", Sprite("Puzle"));
         Assert.Equal("SubCronologico", ClickThrough("Puzle"));
 
         Gc.puzleCronologico = true;

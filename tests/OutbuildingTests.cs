@@ -167,11 +167,11 @@ public class OutbuildingTests : Play
     {
         Room<ControlCajaHerramientas>("Subcajaherramientas", "candado:Candado:CogerNavaja navaja puerta");
         Enter("Subcajaherramientas");
-        Assert.Equal("candado cerrado", GameObject.Find("Candado").GetComponent<tk2dSprite>().CurrentSprite.name);
+        Assert.Equal("candado cerrado", Sprite("Candado"));
         Assert.Equal(Term("cajaherramientascerrada"), HintOf("Candado"));
         Give("Woods", "llaveherramientas");
         WrongThenRight("Candado", "woods_inventory", "llave_caja_herramientas_inventario", 1);
-        Assert.Equal("candado abierto", GameObject.Find("Candado").GetComponent<tk2dSprite>().CurrentSprite.name);
+        Assert.Equal("candado abierto", Sprite("Candado"));
         Assert.True(Shown("puerta") && Shown("navaja"));
         Click("Candado");
         Click("Candado");

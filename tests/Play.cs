@@ -81,6 +81,9 @@ public abstract class Play : IDisposable
         return pista;
     }
 
+    /// <summary>The name of the tk2d sprite definition the object shows.</summary>
+    protected static string Sprite(string name) => GameObject.Find(name).GetComponent<tk2dSprite>().CurrentSprite.name;
+
     protected static Color Tint(string sprite) => GameObject.Find(sprite).GetComponent<tk2dSprite>().color;
     protected static bool Shown(string sprite) => Tint(sprite) == Color.white;
     protected static bool ColliderOn(string name) => GameObject.Find(name).GetComponent<Collider2D>().enabled;

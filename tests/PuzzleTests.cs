@@ -4,8 +4,6 @@ using Xunit;
 
 public class PuzzleTests : Play
 {
-    static string Sprite(string name) => GameObject.Find(name).GetComponent<tk2dSprite>().CurrentSprite.name;
-
     static void Keys<T>(T script, string method, int count) where T : MonoBehaviour
     {
         for (int i = 0; i < count; i++) World.Sprite(i.ToString(), script.gameObject, method);
@@ -341,7 +339,7 @@ public class PuzzleTests : Play
                 path.onComplete.AddListener(c.CompletePath);
             }
         });
-        string At(int slot) => GameObject.Find("ficha" + slot).GetComponent<tk2dSprite>().CurrentSprite.name;
+        string At(int slot) => Sprite("ficha" + slot);
         Enter("Subpuertadorm1");
         Assert.Equal(Term("puzleinc"), HintOf("ficha0"));
         Assert.Equal(Color.clear, Tint("Fichas"));

@@ -128,11 +128,11 @@ public class UpperFloorTests : Play
         Enter("Dormitorio2");
         Click("Cizalla");
         Assert.Empty(Items);
-        Assert.Equal("mini puzle sin resolver", GameObject.Find("Puzle").GetComponent<tk2dSprite>().CurrentSprite.name);
+        Assert.Equal("mini puzle sin resolver", Sprite("Puzle"));
         Assert.Equal("SubPuzleDor2", ClickThrough("Puzle"));
         Save(g => g.puzleDormitorio2 = true);
         Enter("Dormitorio2");
-        Assert.Equal("mini puzle resuelto", GameObject.Find("Puzle").GetComponent<tk2dSprite>().CurrentSprite.name);
+        Assert.Equal("mini puzle resuelto", Sprite("Puzle"));
         Assert.True(Shown("armario") && Shown("Cizalla"));
         foreach (var click in new[] { "Cizalla", "Cizalla", "Puzle" }) Click(click);
         Host.RunSeconds(1);
