@@ -61,10 +61,9 @@ public class ControlPesa : MonoBehaviour {
 
     void Alphas(){
         if(gc.pesausada){
-            // On reload the end pose is set directly: 105 degrees and y 320, which differ from the
-            // tween targets of 106 and 302.
-            aguja.transform.localEulerAngles = new Vector3(0,0,105);
-            balanza.transform.position = new Vector3(0,320,0);
+            // On reload the tweens' end pose is set directly.
+            aguja.transform.localEulerAngles = new Vector3(0,0,106);
+            balanza.transform.position = new Vector3(0,302,0);
             pesa.color = Color.white;
         } else {
              pesa.color = Color.clear;

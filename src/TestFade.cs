@@ -51,8 +51,8 @@ public class TestFade : MonoBehaviour
 	{	
 		FadeToClear();
 
-		// Because of that slowing, alpha may take a long time to equal exactly 0.
-		if(gameObject.GetComponent <SpriteRenderer>().color.a == 0)
+		// Because of that slowing, alpha never reaches exactly 0: the fade-in ends once almost clear.
+		if(gameObject.GetComponent <SpriteRenderer>().color.a <= 0.01f)
 		{
 			sceneStarting = false;
 		}

@@ -314,10 +314,8 @@ public class InterfaceTests : Play
             var plate = new GameObject("Plato");
             World.Child(plate, "Ficha").AddComponent<FixRotation>().rotate = true;
             var fade = World.Button("Fundido", null, "FadeOut");
-            fade.AddComponent<SpriteRenderer>().color = Color.clear;
-            fade.GetComponent<BoxCollider2D>().enabled = false;
-            var testFade = fade.AddComponent<TestFade>();
-            (testFade.sceneStarting, testFade.fadedNow) = (false, false);
+            fade.AddComponent<SpriteRenderer>().color = Color.black;
+            fade.AddComponent<TestFade>();
             World.Button("FundidoBoton", fade, "FadeOut");
         });
         Enter("Buhardilla");
@@ -332,12 +330,18 @@ public class InterfaceTests : Play
         Assert.Equal(0, GameObject.Find("Ficha").transform.eulerAngles.z);
 
         var fader = GameObject.Find("Fundido");
-        Click("FundidoBoton");
-        float top = 0;
-        for (int i = 0; i < 400 && !fader.GetComponent<BoxCollider2D>().enabled; i++, Host.Frame()) top = fader.GetComponent<SpriteRenderer>().color.a;
-        Assert.True(top > 0.98f && fader.GetComponent<BoxCollider2D>().enabled);
-        Host.RunSeconds(1);
-        Assert.True(fader.GetComponent<SpriteRenderer>().color.a < 0.5f);
+        float Alpha() => fader.GetComponent<SpriteRenderer>().color.a;
+        Host.RunSeconds(4);
+        Assert.True(Alpha() <= 0.01f);
+        for (int fadeOut = 0; fadeOut < 2; fadeOut++)
+        {
+            fader.GetComponent<BoxCollider2D>().enabled = false;
+            Click("FundidoBoton");
+            for (int i = 0; i < 400 && Alpha() < 0.99f; i++) Host.Frame();
+            Assert.True(Alpha() >= 0.99f && fader.GetComponent<BoxCollider2D>().enabled);
+            Host.RunSeconds(4);
+            Assert.True(Alpha() <= 0.01f);
+        }
     }
 
     [Fact]

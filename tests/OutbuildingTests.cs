@@ -69,8 +69,8 @@ public class OutbuildingTests : Play
 
         Restart();
         Enter("SubBalanza");
-        Assert.Equal(new Vector3(0, 320, 0), GameObject.Find("Balanza").transform.position);
-        Assert.Equal(105, GameObject.Find("aguja").transform.localEulerAngles.z, 2);
+        Assert.Equal(new Vector3(0, 302, 0), GameObject.Find("Balanza").transform.position);
+        Assert.Equal(106, GameObject.Find("aguja").transform.localEulerAngles.z, 2);
         Assert.True(Shown("pesa"));
     }
 
