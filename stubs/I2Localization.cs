@@ -1,6 +1,7 @@
 // Stand-in for I2 Localization: the current language, the terms' translations read from the game's
 // language file (Resources/I2Languages.tsv: a header "Key" and the languages, then a term a line,
-// tab-separated), and the language-change event. Not I2's code.
+// tab-separated), and the language-change event. The chosen language is kept for the next run in
+// i2language.json beside the saves. Not I2's code.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,7 +16,7 @@ namespace I2.Loc
     {
         static string[] languages;
         static Dictionary<string, string[]> terms;
-        static string current;
+        static readonly SaveFile<string> chosen = new SaveFile<string>("i2language.json");
 
         public static event OnLocalizeCallback OnLocalizeEvent;
 
@@ -30,18 +31,19 @@ namespace I2.Loc
 
         internal static void Clear()
         {
-            current = null;
+            chosen.Forget();
             OnLocalizeEvent = null;
         }
 
-        /// <summary>The language the game shows; the file's first one until another is set.</summary>
+        /// <summary>The language the game shows, kept across runs; the file's first one until another is set.</summary>
         public static string CurrentLanguage
         {
-            get { Read(); return current ?? languages[0]; }
+            get { Read(); return chosen.Values.TryGetValue("CurrentLanguage", out var language) ? language : languages[0]; }
             set
             {
                 Read();
-                current = value;
+                chosen.Values["CurrentLanguage"] = value;
+                chosen.Write();
                 OnLocalizeEvent?.Invoke();
             }
         }

@@ -17,7 +17,7 @@ public class InterfaceTests : Play
         Assert.Equal("Reset game", Text("TextoReset"));
         Assert.Equal(-180, LuzRojaX);
         var flags = new[] { ("Spain", "Spanish", -362f, "Empezar"), ("Alemania", "Japanese", 184f, "スタート"),
-            ("Italia", "Italian", 365.5f, "Inizia"), ("Francia", "French", -1f, "Commencer"), ("England", "English", -180f, "Start") };
+            ("Italia", "Italian", 365.5f, "Inizia"), ("England", "English", -180f, "Start"), ("Francia", "French", -1f, "Commencer") };
         foreach (var (flag, language, x, label) in flags)
         {
             Click(flag);
@@ -25,6 +25,10 @@ public class InterfaceTests : Play
             Assert.Equal(x, LuzRojaX);
             Assert.Equal(label, Text("TextoStart"));
         }
+        Restart();
+        Enter("Menu");
+        Assert.Equal(-1f, LuzRojaX);
+        Assert.Equal("Commencer", Text("TextoStart"));
     }
 
     [Fact]
