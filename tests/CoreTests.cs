@@ -145,7 +145,7 @@ public class CoreTests : Play
         Enter("EntradaCasa");
         Assert.False(GameObject.Find("BotonAtras").GetComponent<SpriteRenderer>().enabled);
         Click("BotonAtras");
-        Assert.Equal("EntradaCasa", Scene);
+        AssertStays("EntradaCasa");
 
         Enter("SubEntrada");
         Assert.True(GameObject.Find("BotonAtras").GetComponent<tk2dUIItem>().enabled);

@@ -169,7 +169,7 @@ public class InterfaceTests : Play
             Assert.Equal(2500, personaje.localPosition.y);
             Assert.True(ES2.Load<bool>(key.ToLower()), key);
         }
-        Assert.Equal("Despacho", Scene);
+        AssertStays("Despacho");
         Assert.Equal("final1", ClickThrough("CerrarGuide4"));
     }
 

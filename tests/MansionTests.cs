@@ -66,7 +66,7 @@ public class MansionTests : Play
         WrongThenRight("Puerta", "woods_inventory", "Llave_entrada_mansion_inventario", 1);
         Assert.True(Shown("Puerta"));
         Assert.Equal("abrir", Played("Puerta"));
-        Assert.Equal("SubEntrada", Scene);
+        AssertStays("SubEntrada");
 
         Restart();
         Enter("SubEntrada");
@@ -99,7 +99,8 @@ public class MansionTests : Play
 
         Assert.Equal(Term("cerradapanel"), HintOf("PuertaBiblioteca"));
         Click("PuertaAseo");
-        Assert.True(Gc.puertaAseo && Shown("PuertaAseo") && Scene == "Recibidor");
+        Assert.True(Gc.puertaAseo && Shown("PuertaAseo"));
+        AssertStays("Recibidor");
         Assert.Equal("Aseo", ClickThrough("PuertaAseo"));
         var ways = new[] { ("PuertaComedor", "Comedor"), ("IrDerecha", "PasilloDerecha"), ("IrIzquierda", "PasilloIzquierda"),
             ("IrPuzleComoda", "SubPuzleComoda"), ("IrPuzleCodigos", "Subpuzlecodigos"), ("PuertaBiblioteca", "Biblioteca") };
@@ -121,7 +122,7 @@ public class MansionTests : Play
         Assert.Equal(Color.clear, Tint("Tapa"));
         Click("Tapa");
         Assert.True(Shown("Tapa") && ES2.Load<bool>("tapawc"));
-        Assert.Equal("Aseo", Scene);
+        AssertStays("Aseo");
         Assert.Equal("SubPantallaTapaVater", ClickThrough("Tapa"));
     }
 
@@ -180,7 +181,7 @@ public class MansionTests : Play
         Assert.DoesNotContain(sprites, Shown);
         Click("PuertaPintura");
         Click("PuertaDespacho");
-        Assert.Equal("Biblioteca", Scene);
+        AssertStays("Biblioteca");
         Assert.Equal("Subnumerobiblio", ClickThrough("Panel"));
 
         Gc.medallonVerdeUsado = Gc.medallonrojousado = Gc.medallonazulusado = Gc.medallonamarillousado = true;
@@ -196,8 +197,7 @@ public class MansionTests : Play
         Gc.SaveGameStatus();
         Enter("Biblioteca");
         Click("Panel");
-        Host.RunSeconds(1);
-        Assert.Equal("Biblioteca", Scene);
+        AssertStays("Biblioteca");
         Assert.Equal("Despacho", ClickThrough("PuertaDespacho"));
     }
 
@@ -259,7 +259,7 @@ public class MansionTests : Play
         Assert.All(new[] { "alicates", "pesa", "cajon" }, s => Assert.True(Shown(s)));
         foreach (var item in new[] { "alicates", "pesa", "alicates", "pesa", "Puzle" }) Click(item);
         Assert.Equal(new[] { "Alicates_inventario", "Pesa_inventario" }, Items);
-        Assert.Equal("Pintura", Scene);
+        AssertStays("Pintura");
         Assert.False(Shown("alicates") || Shown("pesa"));
     }
 

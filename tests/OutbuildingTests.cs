@@ -22,7 +22,8 @@ public class OutbuildingTests : Play
         Highlight("Cizalla_inventario");
         Click("Puerta");
         AssertConsumed("Cizalla_inventario", 1);
-        Assert.True(Shown("Puerta") && ES2.Load<bool>("puertaCobertizo") && Scene == "SubCobertizo");
+        Assert.True(Shown("Puerta") && ES2.Load<bool>("puertaCobertizo"));
+        AssertStays("SubCobertizo");
         Assert.Equal("Cobertizo", ClickThrough("Puerta"));
     }
 
@@ -80,7 +81,8 @@ public class OutbuildingTests : Play
         Room<AbrirCasaExclavos>("SubEntradaExclavos", "puerta:Puerta:AbriPuerta");
         Enter("SubEntradaExclavos");
         Click("Puerta");
-        Assert.True(Shown("Puerta") && ES2.Load<bool>("puertaExclavos") && Scene == "SubEntradaExclavos");
+        Assert.True(Shown("Puerta") && ES2.Load<bool>("puertaExclavos"));
+        AssertStays("SubEntradaExclavos");
         Assert.Equal("RecibidorExclavos", ClickThrough("Puerta"));
     }
 
@@ -104,7 +106,8 @@ public class OutbuildingTests : Play
         Click("Dcha");
         AssertConsumed("Ganzua_inventario", 0);
         Click("Aseo");
-        Assert.True(Shown("Aseo") && Shown("Izq") && Shown("Dcha") && Scene == "RecibidorExclavos");
+        Assert.True(Shown("Aseo") && Shown("Izq") && Shown("Dcha"));
+        AssertStays("RecibidorExclavos");
         foreach (var (door, scene) in new[] { ("Aseo", "AseoExclavos"), ("Izq", "DormIzqExclavos"), ("Dcha", "DormDchaExclavos") })
         {
             Save(g => g.Guide2 = true);
@@ -144,7 +147,7 @@ public class OutbuildingTests : Play
         foreach (var click in new[] { "pata", "pata", "Puzle" }) Click(click);
         Host.RunSeconds(1);
         Assert.Equal(new[] { "Pata_cabra_inventario" }, Items);
-        Assert.Equal("DormDchaExclavos", Scene);
+        AssertStays("DormDchaExclavos");
     }
 
     [Fact]

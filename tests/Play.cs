@@ -141,6 +141,13 @@ public abstract class Play : IDisposable
         return Scene;
     }
 
+    /// <summary>Asserts the scene after frames past a whole fade, so a click that wrongly asked for one has left it by then.</summary>
+    protected static void AssertStays(string scene)
+    {
+        Host.RunSeconds(4);
+        Assert.Equal(scene, Scene);
+    }
+
     /// <summary>Puts items in the inventory as a room's pickup does, by the picked object's name.</summary>
     protected static void Give(params string[] objects)
     {

@@ -12,9 +12,11 @@ public class UpperFloorTests : Play
         Assert.Equal("a1", Played("ControlPasilloDerecha"));
         Give("Woods", "llavepiano");
         WrongThenRight("Dorm3", "woods_inventory", "Llave_piano_inventario", 1);
-        Assert.True(Shown("Dorm3") && Scene == "PasilloDerecha");
+        Assert.True(Shown("Dorm3"));
+        AssertStays("PasilloDerecha");
         Click("Dorm2");
-        Assert.True(Shown("Dorm2") && ES2.Load<bool>("puertaDormitorio2") && Scene == "PasilloDerecha");
+        Assert.True(Shown("Dorm2") && ES2.Load<bool>("puertaDormitorio2"));
+        AssertStays("PasilloDerecha");
         Assert.Equal("Dormitorio2", ClickThrough("Dorm2"));
         Enter("PasilloDerecha");
         Assert.Equal("Dormitorio3", ClickThrough("Dorm3"));
@@ -44,7 +46,8 @@ public class UpperFloorTests : Play
         Assert.Equal(new[] { "trozo_carta_2_inventario" }, Items);
         Assert.False(Shown("papel2"));
         Click("Buhardilla");
-        Assert.True(Shown("Buhardilla") && Scene == "PasilloIzquierda");
+        Assert.True(Shown("Buhardilla"));
+        AssertStays("PasilloIzquierda");
         Assert.Equal("Buhardilla", ClickThrough("Buhardilla"));
         Enter("PasilloIzquierda");
         Assert.Equal("AseoSup", ClickThrough("Aseo"));
@@ -136,7 +139,7 @@ public class UpperFloorTests : Play
         Assert.True(Shown("armario") && Shown("Cizalla"));
         foreach (var click in new[] { "Cizalla", "Cizalla", "Puzle" }) Click(click);
         Host.RunSeconds(1);
-        Assert.Equal("Dormitorio2", Scene);
+        AssertStays("Dormitorio2");
         Assert.Equal(new[] { "Cizalla_inventario" }, Items);
     }
 
@@ -153,7 +156,7 @@ public class UpperFloorTests : Play
         foreach (var click in new[] { "pomo", "pomo", "Cajon", "Armario" }) Click(click);
         Assert.Equal(new[] { "Pomo_puerta_inventario" }, Items);
         Assert.True(Shown("Cajon") && !Shown("pomo") && Shown("Armario") && Shown("cajapuzleArmario"));
-        Assert.Equal("Dormitorio3", Scene);
+        AssertStays("Dormitorio3");
         Assert.Equal("SubPuzleArmario", ClickThrough("Armario"));
     }
 }
