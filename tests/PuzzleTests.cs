@@ -51,6 +51,7 @@ public class PuzzleTests : Play
         Enter("Subpuzlecodigos");
         foreach (var clue in new[] { false, true })
         {
+            Host.RunSeconds(1.1f);
             Save(g => g.pista3 = clue);
             Press(7, 0, 5, 3);
             Assert.True(Shown("luzroja"));
