@@ -26,18 +26,22 @@ public class CoreTests : Play
         var flags = typeof(GameController).GetFields(BindingFlags.Public | BindingFlags.Instance)
             .Where(f => f.FieldType == typeof(bool) && f.Name != "resetFromFinal").ToList();
         var gc = Gc;
-        foreach (var f in flags) f.SetValue(gc, true);
-        gc.historia = true;
-        gc.PistaReciente = true;
         gc.pistasEncontradas = 2;
         gc.nombrePistas.AddRange(new[] { "Pista_foto_vater", "Pista-arqueros" });
-        gc.SaveGameStatus();
+        // Flag i is on in the runs where bit b of i + 1 is set, so any two crossed keys differ in some run.
+        for (int b = 0; 1 << b <= flags.Count + 2; b++)
+        {
+            bool On(int i) => ((i + 1) >> b & 1) == 1;
+            for (int i = 0; i < flags.Count; i++) flags[i].SetValue(gc, On(i));
+            (gc.historia, gc.PistaReciente) = (On(flags.Count), On(flags.Count + 1));
+            gc.SaveGameStatus();
 
-        Restart();
-        Enter("Recibidor");
-        gc = Gc;
-        foreach (var f in flags) Assert.True((bool)f.GetValue(gc), f.Name);
-        Assert.True(gc.historia && gc.PistaReciente);
+            Restart();
+            Enter("Recibidor");
+            gc = Gc;
+            for (int i = 0; i < flags.Count; i++) Assert.True(On(i) == (bool)flags[i].GetValue(gc), flags[i].Name);
+            Assert.True(gc.historia == On(flags.Count) && gc.PistaReciente == On(flags.Count + 1));
+        }
         Assert.Equal(2, gc.pistasEncontradas);
         Assert.Equal(new[] { "Pista_foto_vater", "Pista-arqueros" }, gc.nombrePistas);
         Assert.Equal(10, gc.controlScenes);
