@@ -46,7 +46,7 @@ public static class GuiaController
         }
         else if (d == 1)
         {
-            taptext.ShowHints(LocalizationManager.GetTermTranslation("rn2", true, 0, true, false, null, null));
+            taptext.ShowHints(LocalizationManager.GetTermTranslation("rnd2", true, 0, true, false, null, null));
 
         }
         else if (d == 2)

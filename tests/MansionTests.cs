@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using TMPro;
 using UnityEngine;
@@ -63,6 +64,13 @@ public class MansionTests : Play
         Assert.Equal(Term("cerradaconllave"), HintOf("Puerta"));
         Assert.Equal("cerrada", Played("Puerta"));
         Give("Woods", "Llave");
+        var hints = new HashSet<string>();
+        for (int i = 0; i < 60; i++)
+        {
+            Highlight("woods_inventory");
+            hints.Add(HintOf("Puerta"));
+        }
+        Assert.Equal(new[] { "rnd1", "rnd2", "rnd3" }.Select(Term).ToHashSet(), hints);
         WrongThenRight("Puerta", "woods_inventory", "Llave_entrada_mansion_inventario", 1);
         Assert.True(Shown("Puerta"));
         Assert.Equal("abrir", Played("Puerta"));

@@ -201,7 +201,7 @@ public abstract class Play : IDisposable
 
     protected static void AssertWrongItem()
     {
-        Assert.Contains(Hint, new[] { "rnd1", "rn2", "rnd3" }.Select(Term));
+        Assert.Contains(Hint, new[] { "rnd1", "rnd2", "rnd3" }.Select(Term));
         Assert.False(Iv.activateHighLight);
         Assert.False(Iv.Resplandor.enabled);
     }
