@@ -14,9 +14,9 @@ public class JapaneseFontController : MonoBehaviour {
     private void OnEnable()
     {
         text = GetComponent<TextMeshPro>();
-        // The size set in the scene is captured once when enabled, so repeated language switches
-        // do not shrink the text further.
-        currentSize = text.fontSize;
+        // The size set in the scene is captured on the first enable only, so repeated language
+        // switches and re-enables do not shrink the text further.
+        if (currentSize == 0) currentSize = text.fontSize;
         changeFont();
         // Unsubscribed in OnDisable, so a disabled object does not react to language changes.
         LocalizationManager.OnLocalizeEvent += changeFont;

@@ -374,6 +374,10 @@ public class InterfaceTests : Play
         texto.GetComponent<JapaneseFontController>().enabled = false;
         LocalizationManager.CurrentLanguage = "Spanish";
         Assert.Equal("ja SDF2", texto.font.name);
+        LocalizationManager.CurrentLanguage = "Japanese";
+        texto.GetComponent<JapaneseFontController>().enabled = true;
+        Assert.Equal(28f, texto.fontSize);
+        LocalizationManager.CurrentLanguage = "Spanish";
 
         Enter("Despacho");
         Assert.NotNull(GameObject.Find("TextoPeriodico"));
