@@ -2,14 +2,6 @@ using DG.Tweening;
 using UnityEngine;
 
 /// <summary>
-/// Slot index for a piece: 0 means the blue ring, 1 purple, 2 green, and 3 off the rings (the empty
-/// space's home).
-/// </summary>
-public class Piecedata : MonoBehaviour
-{
-    public int mypos;
-}
-/// <summary>
 /// Sliding-piece safe. Each ring turns 45 degrees per tap, and pieces swap with the empty space. It
 /// is solved when every piece sits in its ring's index and the space is at 3.
 /// </summary>

@@ -2,16 +2,6 @@ using UnityEngine;
 using DG.Tweening;
 
 /// <summary>
-/// Per-piece state. mypos is the slot the piece occupies, and myrot toggles between 0 and 1 with
-/// each half turn.
-/// </summary>
-public class dataparejas : MonoBehaviour
-{
-    public int mypos;
-    public int myrot;
-}
-
-/// <summary>
 /// Matching puzzle. Click a piece to select it and click another to swap them; the button turns the
 /// selected piece 180 degrees. Solved when every myrot is 0 and each PiezaN is in slot N.
 /// </summary>
