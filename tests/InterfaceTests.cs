@@ -328,7 +328,7 @@ public class InterfaceTests : Play
         Assert.True(intensities.Max() - intensities.Min() > 0.01f);
         Assert.Equal(Mathf.Cos(Time.time * 2) + 1, Tint("Cuchillo").a, 3);
         Assert.Equal(Mathf.Cos(Time.time * 2) + 1, Tint("Zona").a, 3);
-        Assert.Equal(137, Tint("Zona").b);
+        Assert.Equal(137f / 255, Tint("Zona").b);
         GameObject.Find("Plato").transform.eulerAngles = new Vector3(0, 0, 90);
         Host.Frame();
         Assert.Equal(0, GameObject.Find("Ficha").transform.eulerAngles.z);
