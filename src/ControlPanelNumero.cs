@@ -89,6 +89,7 @@ public class ControlPanelNumero : MonoBehaviour {
             // fails like a wrong code.
             if(b1 == 2 && b2 == 8 && b3 == 3){
                 if(gc.pista8){
+                    puedo = true;
                     yield return new WaitForSeconds(1f);
                     luzverde.color = Color.white;
                     gc.puzlebibliopesa = true;

@@ -41,8 +41,8 @@ public class ControlPuzlePiano : MonoBehaviour {
 
 	void ControlPuzle(tk2dUIItem source){
 
-		// puedo blocks input while the red light is showing after a wrong attempt, and input stops
-		// entirely once the puzzle is saved as solved.
+		// puedo blocks input while an attempt's light is showing, and input stops entirely once
+		// the puzzle is saved as solved.
 		if (puedo == false && gc.puzlepiano == false)
 		{
 
@@ -86,6 +86,7 @@ public class ControlPuzlePiano : MonoBehaviour {
 				// The right sequence played before pista2 is found still gets the red light, the
 				// same as a wrong one.
 				if (gc.pista2) {
+					puedo = true;
 					yield return new WaitForSeconds (0.3f);
 					luzverde.color = Color.white;
 					gc.puzlepiano = true;
