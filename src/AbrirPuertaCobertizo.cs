@@ -38,7 +38,7 @@ public class AbrirPuertaCobertizo : MonoBehaviour
         if (iv.items[iv.CurrentSelected].name == "Cizalla_inventario" && iv.activateHighLight && !gc.puertaCobertizo)
         {
             // Decrement the count before removing the entry; CurrentSelected then points at the
-            // new count, one past the last remaining item.
+            // new count, the last remaining item, since index 0 is the empty entry.
             iv.itemsEncontrados--;
             iv.items.RemoveAt(iv.CurrentSelected);
             iv.CurrentSelected = iv.itemsEncontrados; 

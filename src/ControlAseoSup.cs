@@ -55,7 +55,7 @@ public class ControlAseoSup : MonoBehaviour {
     // non-empty or this throws.
     if (iv.items[iv.CurrentSelected].name == "martillo_inventario" && iv.activateHighLight && !gc.martilloUsado){
                 // Removing the item shrinks the count first, then the selection moves to the new
-                // count, one past the last item.
+                // count, the last item, since index 0 is the empty entry.
                 iv.itemsEncontrados-- ;
                 iv.items.RemoveAt(iv.CurrentSelected);
                 iv.CurrentSelected = iv.itemsEncontrados;

@@ -36,7 +36,7 @@ public class ControlCajon : MonoBehaviour
 		// only once because manivelausada blocks later matches.
 		if (iv.items [iv.CurrentSelected].name == "manivela_aseo_esclavos_inventario" && iv.activateHighLight && !gc.manivelausada) {
 			// The count is decremented before the removal, so after RemoveAt the selection index
-			// points one past the new last item.
+			// points at the new last item, since index 0 is the empty entry.
 			iv.itemsEncontrados--;
 			iv.items.RemoveAt (iv.CurrentSelected);
 			iv.CurrentSelected = iv.itemsEncontrados;

@@ -74,7 +74,7 @@ public class ControlCarta : MonoBehaviour
     void UsarCarta1()
     {
         // Placing a piece removes it from the list and moves the selection to itemsEncontrados,
-        // the new count, so the selection ends one past the last remaining item.
+        // the new count, so the selection ends on the last remaining item (0 is the empty entry).
         if (iv.items[iv.CurrentSelected].name == "trozo_carta_1_inventario" && iv.activateHighLight == true && !gc.papel1Usado)
         {
             iv.itemsEncontrados--;

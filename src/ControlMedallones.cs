@@ -58,7 +58,7 @@ public class ControlMedallones : MonoBehaviour {
         {
             iv.itemsEncontrados--;
             iv.items.RemoveAt(iv.CurrentSelected);
-            // The selection moves to the new item count, one past the last item.
+            // The selection moves to the new item count, the last item (0 is the empty entry).
             iv.CurrentSelected = iv.itemsEncontrados;
 
             iv.activateHighLight = false;

@@ -57,7 +57,7 @@ public class ControlPasilloDerecha : MonoBehaviour
         {
             iv.itemsEncontrados--;
             iv.items.RemoveAt(iv.CurrentSelected);
-            // CurrentSelected is set to the new item count, one past the last remaining item.
+            // CurrentSelected is set to the new item count, the last item (0 is the empty entry).
             iv.CurrentSelected = iv.itemsEncontrados;
             iv.activateHighLight = false;
             iv.Resplandor.enabled = false;
