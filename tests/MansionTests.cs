@@ -70,7 +70,7 @@ public class MansionTests : Play
             Highlight("woods_inventory");
             hints.Add(HintOf("Puerta"));
         }
-        Assert.Equal(new[] { "rnd1", "rnd2", "rnd3" }.Select(Term).ToHashSet(), hints);
+        Assert.Equal(WrongItemHints.ToHashSet(), hints);
         WrongThenRight("Puerta", "woods_inventory", "Llave_entrada_mansion_inventario", 1);
         Assert.True(Shown("Puerta"));
         Assert.Equal("abrir", Played("Puerta"));

@@ -199,9 +199,12 @@ public abstract class Play : IDisposable
 
     protected static string[] Items => Iv.items.Skip(1).Select(s => s.name).ToArray();
 
+    /// <summary>The guide's three fallback lines for an item that does not fit.</summary>
+    protected static string[] WrongItemHints => new[] { "rnd1", "rnd2", "rnd3" }.Select(Term).ToArray();
+
     protected static void AssertWrongItem()
     {
-        Assert.Contains(Hint, new[] { "rnd1", "rnd2", "rnd3" }.Select(Term));
+        Assert.Contains(Hint, WrongItemHints);
         Assert.False(Iv.activateHighLight);
         Assert.False(Iv.Resplandor.enabled);
     }
