@@ -61,7 +61,7 @@ public class ControlCajon : MonoBehaviour
 			}
 		} else {
 			// Reached when nothing is highlighted and the drawer is still shut.
-			hintcontroller.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("faltamanivela",true,0,true,false,null,null));
+			hintcontroller.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("faltamanivela"));
 		}
 	}
 

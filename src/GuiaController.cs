@@ -10,7 +10,7 @@ public static class GuiaController
 
     public static void ShowGuide(string hint)
     {
-        var t = GameObject.Find("Personaje").gameObject.GetComponent<Transform>();
+        var t = GameObject.Find("Personaje").GetComponent<Transform>();
         // Moves the character into view at y = 80; CloseGuide hides it by moving it to y = 2500
         // rather than disabling it.
         t.localPosition = new Vector3(0, 80, -4);
@@ -24,7 +24,7 @@ public static class GuiaController
 
     public static void CloseGuide()
     {
-        var t = GameObject.Find("Personaje").gameObject.GetComponent<Transform>();
+        var t = GameObject.Find("Personaje").GetComponent<Transform>();
         t.localPosition = new Vector3(0, 2500, -4);
     }
 
@@ -41,17 +41,17 @@ public static class GuiaController
         int d = Random.Range(0, 3);
         if (d == 0)
         {
-            taptext.ShowHints(LocalizationManager.GetTermTranslation("rnd1",true,0,true,false,null,null));
+            taptext.ShowHints(LocalizationManager.GetTermTranslation("rnd1"));
 
         }
         else if (d == 1)
         {
-            taptext.ShowHints(LocalizationManager.GetTermTranslation("rnd2", true, 0, true, false, null, null));
+            taptext.ShowHints(LocalizationManager.GetTermTranslation("rnd2"));
 
         }
         else if (d == 2)
         {
-            taptext.ShowHints(LocalizationManager.GetTermTranslation("rnd3", true, 0, true, false, null, null));
+            taptext.ShowHints(LocalizationManager.GetTermTranslation("rnd3"));
 
 
         }

@@ -48,12 +48,11 @@ namespace I2.Loc
             }
         }
 
-        /// <summary>The term's text in the current language (or overrideLanguage), null when the term is missing.</summary>
-        public static string GetTermTranslation(string Term, bool FixForRTL = true, int maxLineLengthForRTL = 0,
-            bool ignoreRTLnumbers = true, bool applyParameters = false, GameObject localParametersRoot = null, string overrideLanguage = null)
+        /// <summary>The term's text in the current language, null when the term is missing.</summary>
+        public static string GetTermTranslation(string Term)
         {
             Read();
-            int column = Array.IndexOf(languages, overrideLanguage ?? CurrentLanguage);
+            int column = Array.IndexOf(languages, CurrentLanguage);
             if (Term == null || column < 0 || !terms.TryGetValue(Term, out var texts) || column >= texts.Length) return null;
             return texts[column];
         }
