@@ -223,8 +223,3 @@ namespace UnityEngine.Events
         public void Invoke() { foreach (var l in listeners.ToList()) l(); }
     }
 }
-
-namespace UnityEngine.PlayerLoop
-{
-    public struct PlayerLoopSystem { }
-}
