@@ -100,7 +100,7 @@ public class ManagerHints : MonoBehaviour {
             }
             else
             {
-                botoizquierda.color = new Color(1F, 1F, 1F, 1);
+                botoizquierda.color = Color.white;
             }
             if (CurrentSelected == gc.pistasEncontradas)
             {
@@ -108,7 +108,7 @@ public class ManagerHints : MonoBehaviour {
             }
             else
             {
-                botonDerecha.color = new Color(1F, 1F, 1F, 1);
+                botonDerecha.color = Color.white;
             }
 
         }

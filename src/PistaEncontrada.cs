@@ -36,7 +36,7 @@ public class PistaEncontrada : MonoBehaviour {
 	    }
 	    
         // The notice starts fully transparent and is only shown when a clue is collected.
-        texto.color=new Color(0,0,0,0); 
+        texto.color=Color.clear; 
         
         
         
@@ -55,7 +55,7 @@ public class PistaEncontrada : MonoBehaviour {
             gc.nombrePistas.Add("Pista_cuadro_estaciones");
             gc.pistasEncontradas++;
             gc.pista1 = true;
-            texto.color = new Color(1, 1, 1, 1);
+            texto.color = Color.white;
             StartCoroutine(AlphaTextos());
             // PistaReciente marks that there is an unseen clue.
             gc.PistaReciente = true;
@@ -72,7 +72,7 @@ public class PistaEncontrada : MonoBehaviour {
             gc.nombrePistas.Add("Pista_foto_vater");
             gc.pistasEncontradas++;
             gc.pista2 = true;
-            texto.color = new Color(1, 1, 1, 1);
+            texto.color = Color.white;
             StartCoroutine(AlphaTextos());
             gc.PistaReciente = true;
             gc.SaveGameStatus();
@@ -89,7 +89,7 @@ public class PistaEncontrada : MonoBehaviour {
             gc.nombrePistas.Add("Pista_codigo_puerta_biblioteca");
             gc.pistasEncontradas++;
             gc.pista3 = true;
-            texto.color = new Color(1, 1, 1, 1);
+            texto.color = Color.white;
             StartCoroutine(AlphaTextos());
             gc.PistaReciente = true;
             gc.SaveGameStatus();
@@ -106,7 +106,7 @@ public class PistaEncontrada : MonoBehaviour {
             gc.nombrePistas.Add("Pista_palancas_television");
             gc.pistasEncontradas++;
             gc.pista4 = true;
-            texto.color = new Color(1, 1, 1, 1);
+            texto.color = Color.white;
             StartCoroutine(AlphaTextos());
             gc.PistaReciente = true;
             gc.SaveGameStatus();
@@ -122,7 +122,7 @@ public class PistaEncontrada : MonoBehaviour {
             gc.nombrePistas.Add("Pista_puzle_dormitorio_2");
             gc.pistasEncontradas++;
             gc.pista5 = true;
-            texto.color = new Color(1, 1, 1, 1);
+            texto.color = Color.white;
             StartCoroutine(AlphaTextos());
             gc.PistaReciente = true;
             gc.SaveGameStatus();
@@ -138,7 +138,7 @@ public class PistaEncontrada : MonoBehaviour {
             gc.nombrePistas.Add("Pista-arqueros");
             gc.pistasEncontradas++;
             gc.pista6 = true;
-            texto.color = new Color(1, 1, 1, 1);
+            texto.color = Color.white;
             StartCoroutine(AlphaTextos());
             gc.PistaReciente = true;
             gc.SaveGameStatus();
@@ -154,7 +154,7 @@ public class PistaEncontrada : MonoBehaviour {
             gc.nombrePistas.Add("Pista_medallones_colores");
             gc.pistasEncontradas++;
             gc.pista7 = true;
-            texto.color = new Color(1, 1, 1, 1);
+            texto.color = Color.white;
             StartCoroutine(AlphaTextos());
             gc.PistaReciente = true;
             gc.SaveGameStatus();
@@ -170,7 +170,7 @@ public class PistaEncontrada : MonoBehaviour {
             gc.nombrePistas.Add("Pista-peso-balanza");
             gc.pistasEncontradas++;
             gc.pista8 = true;
-            texto.color = new Color(1, 1, 1, 1);
+            texto.color = Color.white;
             StartCoroutine(AlphaTextos());
             gc.PistaReciente = true;
             gc.SaveGameStatus();
