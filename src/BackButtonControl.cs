@@ -49,7 +49,7 @@ public class BackButtonControl : MonoBehaviour {
 		if (transition == null) { transition = GameObject.FindGameObjectWithTag ("Fader").GetComponent<Transition> (); }
 		// Each branch maps one scene name to its parent. A scene name matches at most one branch,
 		// so at most one target is set.
-		if (SceneManager.GetActiveScene ().name == ("SubEntrada")) {
+		if (SceneManager.GetActiveScene ().name == "SubEntrada") {
 			transition.sceneToChange = "EntradaCasa";
 			transition.fadedNow = true;
             

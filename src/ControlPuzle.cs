@@ -244,7 +244,7 @@ public class ControlPuzle : MonoBehaviour
             gc.puzleExclavos = true;
             gc.SaveGameStatus();
             yield return new WaitForSeconds(1);
-            tr.sceneToChange = ("DormDchaExclavos");
+            tr.sceneToChange = "DormDchaExclavos";
             tr.fadedNow = true;
         }
 

@@ -94,7 +94,7 @@ public class PonerPiezaPuzle : MonoBehaviour
                 float a = rotator.transform.rotation.eulerAngles.z + 45;
                 rotator.transform.DORotate(new Vector3(0, 0, a), 0.5f).SetEase(Ease.Linear).OnComplete(Reset);
 
-                Debug.Log("Quiero mover la ficha: " + posficha1 + " Desplazo la ficha: " + ficha1.name + " y la ficha: " + ficha2.name); ;
+                Debug.Log("Quiero mover la ficha: " + posficha1 + " Desplazo la ficha: " + ficha1.name + " y la ficha: " + ficha2.name);
 
                 //Cambiamos el nombre de las fichas
                 source.name = "ficha" + auxDesplazamiento2;

@@ -43,7 +43,7 @@ public class TextController : MonoBehaviour {
     {
        yield return new WaitForSeconds(TimeToClose);
        backgroundHint.enabled = false;      
-       hints.text = (string.Empty);
+       hints.text = string.Empty;
 
        // Clearing inUse lets the next hint start a new timer.
        inUse = false;

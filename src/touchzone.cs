@@ -21,7 +21,7 @@ public class touchzone : MonoBehaviour {
 	
 	void FixedUpdate () {
         // With the defaults, 1 and 1, alpha swings from 0 to 2.
-        zone.color = (new Color(253f / 255, 255f / 255, 137f / 255, cantidadMov * Mathf.Cos(Time.time * speedAlpha) + center));
+        zone.color = new Color(253f / 255, 255f / 255, 137f / 255, cantidadMov * Mathf.Cos(Time.time * speedAlpha) + center);
 
 	}
 }
