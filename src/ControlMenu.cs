@@ -57,11 +57,7 @@ public class ControlMenu : MonoBehaviour {
 
 	void OtherGames()
 	{
-		string url = string.Empty;
-		
-		url = "ENTER YOUR DEVELOPER URL PAGE FOR GOOGLE PLAY";
-		
-		Application.OpenURL (url);
+		Application.OpenURL ("ENTER YOUR DEVELOPER URL PAGE FOR GOOGLE PLAY");
 	}
 
 	void ButtonStart()

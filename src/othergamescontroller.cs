@@ -18,62 +18,38 @@ public class othergamescontroller : MonoBehaviour {
     private void BlocksQuiz()
     {
 
-        string url = string.Empty;
-
         // Each button opens a fixed store page in the device's browser or store app.
-        url = "https://play.google.com/store/apps/details?id=com.pelratra.blockquiz&hl=es";
-
-        Application.OpenURL(url);
+        Application.OpenURL("https://play.google.com/store/apps/details?id=com.pelratra.blockquiz&hl=es");
 
     }
     private void LostTown()
     {
 
-        string url = string.Empty;
-
-        url = "https://play.google.com/store/apps/details?id=com.pelratra.losttown&hl=es";
-
-        Application.OpenURL(url);
+        Application.OpenURL("https://play.google.com/store/apps/details?id=com.pelratra.losttown&hl=es");
 
     }
     private void Chronos()
     {
 
-        string url = string.Empty;
-
-        url = "https://play.google.com/store/apps/details?id=com.pelratra.chronosmission&hl=es";
-
-        Application.OpenURL(url);
+        Application.OpenURL("https://play.google.com/store/apps/details?id=com.pelratra.chronosmission&hl=es");
 
     }
     private void DreamBox()
     {
 
-        string url = string.Empty;
-
-        url = "https://play.google.com/store/apps/details?id=com.pelratra.dreambox&hl=es";
-
-        Application.OpenURL(url);
+        Application.OpenURL("https://play.google.com/store/apps/details?id=com.pelratra.dreambox&hl=es");
 
     }
     private void Button()
     {
 
-        string url = string.Empty;
-
-        url = "https://play.google.com/store/apps/details?id=com.pelratra.buttons&hl=es";
-
-        Application.OpenURL(url);
+        Application.OpenURL("https://play.google.com/store/apps/details?id=com.pelratra.buttons&hl=es");
 
     }
     private void SkullIsland()
     {
 
-        string url = string.Empty;
-
-        url = "https://play.google.com/store/apps/details?id=com.pelratra.skullisland&hl=es";
-
-        Application.OpenURL(url);
+        Application.OpenURL("https://play.google.com/store/apps/details?id=com.pelratra.skullisland&hl=es");
 
     }
 
