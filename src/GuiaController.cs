@@ -10,12 +10,12 @@ public static class GuiaController
 
     public static void ShowGuide(string hint)
     {
-        var t = GameObject.Find("Personaje").GetComponent<Transform>();
+        var personaje = GameObject.Find("Personaje").GetComponent<Transform>();
         // Moves the character into view at y = 80; CloseGuide hides it by moving it to y = 2500
         // rather than disabling it.
-        t.localPosition = new Vector3(0, 80, -4);
-        TextMeshPro a = GameObject.Find("pista").GetComponent<TextMeshPro>();
-        a.text = hint;
+        personaje.localPosition = new Vector3(0, 80, -4);
+        TextMeshPro texto = GameObject.Find("pista").GetComponent<TextMeshPro>();
+        texto.text = hint;
 
 
 
@@ -24,8 +24,8 @@ public static class GuiaController
 
     public static void CloseGuide()
     {
-        var t = GameObject.Find("Personaje").GetComponent<Transform>();
-        t.localPosition = new Vector3(0, 2500, -4);
+        var personaje = GameObject.Find("Personaje").GetComponent<Transform>();
+        personaje.localPosition = new Vector3(0, 2500, -4);
     }
 
     public static void ShowRamonHint()
@@ -33,9 +33,9 @@ public static class GuiaController
         // Clears the inventory selection highlight before showing one of three localized fallback
         // lines picked at random.
         TextController taptext = GameObject.FindGameObjectWithTag("Pergamino").GetComponent<TextController>();
-        InventoryController a = GameObject.Find("InventarioMaster").GetComponent<InventoryController>();
-        a.activateHighLight = false;
-        a.Resplandor.enabled =false;
+        InventoryController iv = GameObject.Find("InventarioMaster").GetComponent<InventoryController>();
+        iv.activateHighLight = false;
+        iv.Resplandor.enabled =false;
         // Integer Random.Range excludes the upper bound, so d is 0, 1 or 2 and exactly one branch
         // runs.
         int d = Random.Range(0, 3);

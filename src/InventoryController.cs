@@ -92,12 +92,12 @@ public class InventoryController : MonoBehaviour {
         {
             fondotexto = GameObject.FindGameObjectWithTag("fondo").GetComponent<SpriteRenderer>();
         }
-        InvetoryController();
+        ShowCurrentItem();
         ShowTexts();
         
 	}
 
-    private void InvetoryController()
+    private void ShowCurrentItem()
     {
         CurrentItem.sprite = items[CurrentSelected];
         
