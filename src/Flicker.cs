@@ -19,9 +19,9 @@ public class Flicker : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		// This local hides the field. PerlinNoise returns about 0–1, which is used as the lerp
-		// factor between min and max intensity.
-		float noise = Mathf.PerlinNoise(random, Time.time * speed);
-		GetComponent<Light>().intensity = Mathf.Lerp(minIntensity, maxIntensity, noise);
+		// PerlinNoise returns about 0–1, which is used as the lerp factor between min and max
+		// intensity.
+		float factor = Mathf.PerlinNoise(random, Time.time * speed);
+		GetComponent<Light>().intensity = Mathf.Lerp(minIntensity, maxIntensity, factor);
 	}
 }
